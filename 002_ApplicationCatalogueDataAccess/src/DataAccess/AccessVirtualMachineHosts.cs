@@ -1,0 +1,64 @@
+using ApplicationCatalogue.DataAccess.DataAccess.Base.Generics;
+using ApplicationCatalogue.Models.Data;
+using ApplicationCatalogue.Models.Display.VirtualMachineHost;
+using ApplicationCatalogue.Models.Lists;
+using Data.Access.Helpers;
+using Data.Access.Interfaces;
+using Data.Access.Models;
+using System.Data;
+
+namespace ApplicationCatalogue.DataAccess.DataAccess
+{
+ /// <summary>
+ /// Virtual machine hosts come back as one result set of hosts plus child result sets that are
+ /// matched to each host by its Id.
+ /// </summary>
+ public class AccessVirtualMachineHosts : BaseDataAccess<VirtualMachineHost, ListVirtualMachineHost, DisplayVirtualMachineHost, VirtualMachineHost>
+ {
+  public AccessVirtualMachineHosts(IDataAccess DataAccess) : base(DataAccess) {}
+
+  /// <summary>
+  /// Table 1 holds IP addresses keyed by server id, and table 2 holds hosted machines keyed by
+  /// VirtualizationHostId. Every host scans both tables in full.
+  /// </summary>
+  protected override void SetCustomPropertiesListItems(DataItems<ListVirtualMachineHost> ListItems, DataSet Data) {
+   base.SetCustomPropertiesListItems(ListItems, Data);
+
+   foreach (var virtualMachineHost in ListItems) {
+    // add in IP Addresses
+    DataItemsHelper.PopulateItems(virtualMachineHost.IPAddresses, Data.Tables[1], R => R.Field<int>(FieldServerId) == virtualMachineHost.Id);
+
+    // add in hosted machines
+    DataItemsHelper.PopulateItems(virtualMachineHost.HostedMachines, Data.Tables[2], R => R.Field<int>("VirtualizationHostId") == virtualMachineHost.Id);
+   }
+  }
+
+  /// <summary>
+  /// Retrieve a single item
+  /// </summary>
+  /// <param name="Parameters"></param>
+  /// <returns></returns>
+  public override DisplayVirtualMachineHost RetrieveItem(params IParameter[] Parameters) {
+   // Result sets are read by position: the host, its IP addresses, its hosted machines, the
+   // machines' IP addresses, and then related applications in the last table.
+   var ds = ExecuteStoredProcedure(RetrieveItemProcedureName, Parameters);
+   var display = new DisplayVirtualMachineHost();
+
+   DataItemHelper.PopulateProperties(display, ds.Tables[0]);
+   DataItemsHelper.PopulateItems(display.IPAddresses, ds.Tables[1]);
+   DataItemsHelper.PopulateItems(display.HostedMachines, ds.Tables[2]);
+
+   // Each hosted machine is cast to VirtualMachine, so any other item type throws here. Table 3 is
+   // copied unfiltered onto every machine.
+   foreach (var HostedMachine in display.HostedMachines) {
+    DataItemsHelper.PopulateItems(((VirtualMachine)HostedMachine).AssociatedIPAddresses, ds.Tables[3]);
+   }
+
+   // Related applications are taken from the last table, whatever the total table count is.
+   var I = ds.Tables.Count - 1;
+   DataItemsHelper.PopulateItems(display.RelatedApplications, ds.Tables[I]);
+
+   return display;
+  }
+ }
+}

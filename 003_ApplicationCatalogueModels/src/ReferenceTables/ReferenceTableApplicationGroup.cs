@@ -1,0 +1,24 @@
+using ApplicationCatalogue.Models.Data.Base;
+using ApplicationCatalogue.Models.Interfaces.ReferenceTables;
+using System.Web.Mvc;
+
+namespace ApplicationCatalogue.Models.ReferenceTables;
+
+/// <summary>
+/// Application group reference record; the description may hold HTML from the form.
+/// </summary>
+public sealed class ReferenceTableApplicationGroup : BaseListItem, IReferenceTableApplicationGroup
+{
+    /// <summary>
+    /// Gets or sets the group description.
+    /// </summary>
+    /// <value>The group description.</value>
+    [AllowHtml]
+    public string GroupDescription { get; set; }
+
+    /// <summary>
+    /// Gets or sets the name of the group.
+    /// </summary>
+    /// <value>The name of the group.</value>
+    public string GroupName { get; set; }
+}

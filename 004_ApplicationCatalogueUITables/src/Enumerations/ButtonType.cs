@@ -1,0 +1,9 @@
+namespace ApplicationCatalogue.UI.Tables.Enumerations
+{
+  public enum ButtonType
+  {
+    Button,
+    Submit,
+    Reset
+  }
+}

@@ -1,0 +1,40 @@
+using ApplicationCatalogue.Models.Lists;
+using ApplicationCatalogue.UI.Tables.Helpers;
+using ApplicationCatalogue.UI.Tables.Models.Base;
+using ApplicationCatalogue.UI.Tables.Models.Buttons;
+using Data.Access.Interfaces;
+using MVC.Utilities.Helpers;
+using System.Net;
+
+namespace ApplicationCatalogue.UI.Tables.Models.IndexPageListDefinitions
+{
+    public class TableDefinitionApplicationContacts : BaseTableDefinition<ListApplicationContact>
+    {
+        public TableDefinitionApplicationContacts(IDataItems<ListApplicationContact> DataItems) : base(DataItems)
+        {
+            // Name and email are HTML-encoded because the cell text is emitted as markup. A blank
+            // or whitespace email gives plain text with no mailto link.
+            AddColumn(Name: "Name", T => !string.IsNullOrWhiteSpace(T.EmailAddress) ? $"<a href=\"mailto:{WebUtility.HtmlEncode(T.EmailAddress)}\">{WebUtility.HtmlEncode(T.ContactName)}</a>" : WebUtility.HtmlEncode(T.ContactName));
+            AddColumn(Name: "External To Company?", true, T => T.ExternalContractor.GetDisplayValueAsString());
+            AddColumn(Name: "Left?", T => T.GetLeftIcon());
+            AddColumn(Name: "User?", T => T.GetIsUserIcon());
+            AddColumn(Name: "Primary Contact", T => T.PrimaryContactCount.ToString());
+            AddColumn(Name: "Secondary Contact", T => T.SecondaryContact.ToString());
+
+            ButtonColumn<ListApplicationContact> ButtonColumn;
+
+            ButtonColumn = AddEditViewDeleteColumn(Name: "Contacts");
+            ButtonColumn.GetButtonColumn = (T, ActivateButton, DeactivateButton, DeleteButton, EditButton, ViewButton) =>
+            {
+                // Exactly one of Activate and Deactivate shows: a contact who has left can only be
+                // activated, a current one only deactivated.
+                ActivateButton.Visible = T.LeftCompany;
+                DeactivateButton.Visible = !T.LeftCompany;
+
+                // The buttons render in this order, space-separated. Hidden buttons are still
+                // interpolated here.
+                return $"{EditButton} {ViewButton} {DeleteButton} {ActivateButton} {DeactivateButton}";
+            };
+        }
+    }
+}
