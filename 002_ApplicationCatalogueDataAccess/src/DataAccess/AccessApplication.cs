@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Linq;
 using ApplicationCatalogue.DataAccess.DataAccess.Base.Generics;
-using ApplicationCatalogue.DataAccess.Interfaces;
 using ApplicationCatalogue.Models.AddEdit;
 using ApplicationCatalogue.Models.Display;
 using ApplicationCatalogue.Models.Display.Base;
@@ -116,24 +115,24 @@ namespace ApplicationCatalogue.DataAccess.DataAccess {
                 if(serverList is null) continue;
 
                 foreach (ListApplicationServer server in serverList) {
-                    // Only database and on premises web server roles load child items; any role
+                    // Only database and web server roles load child items; any role
                     // not listed throws, so new roles need a case here.
                     switch (server.Role) {
-                        case ServerRole.Database: {
+                        case ServerRole.DatabaseServer: {
                             PopulateDatabases(server, Data); break;
                         }
-                        case ServerRole.HighAvailability: { break; }
-                        case ServerRole.PerformanceMonitoring: { break; }
-                        case ServerRole.QualityAssurance: { break; }
-                        case ServerRole.WebServerOnPrem: {
+                        case ServerRole.DockerServer: { break; }
+                        case ServerRole.MessageQueueHost: { break; }
+                        case ServerRole.EMailServer: { break; }
+                        case ServerRole.WebServer: {
                             PopulateWebServer(server, Data); break;
                         }
-                        case ServerRole.WebServerAmazon: { break; }
-                        case ServerRole.Site: { break; }
-                        case ServerRole.WindowsService: { break; }
-                        case ServerRole.Job: { break; }
-                        case ServerRole.MetadataClient: { break; }
-                        case ServerRole.NugetPackage: { break; }
+                        case ServerRole.LoadBalancer: { break; }
+                        case ServerRole.DockerInstance: { break; }
+                        case ServerRole.DeploymentSlot: { break; }
+                        case ServerRole.VirtualMachineHost: { break; }
+                        case ServerRole.Utility: { break; }
+                        case ServerRole.BlobStore: { break; }
                         default: throw new ArgumentOutOfRangeException();
                     }
                 }

@@ -44,7 +44,7 @@ namespace ApplicationCatalogue.DataAccess.DataAccess
             var ipAddress = Server;
             var actionResponse = new ActionResponse
             {
-                ErrorCode = ErrorCode.NoError
+                ErrorCode = ErrorCode.Success
             };
 
             // "[Default]" (any case) means the default instance, so no instance name is appended.
@@ -99,7 +99,7 @@ namespace ApplicationCatalogue.DataAccess.DataAccess
             catch (SqlException ex)
             {
                 Logger.Error(ex, "ImportDatabases");
-                actionResponse.ErrorCode = ErrorCode.Exception;
+                actionResponse.ErrorCode = ErrorCode.InternalServerError;
                 actionResponse.ErrorMessage = ex.Message;
 
                 // Login failures are replaced with a generic message. Other SQL errors pass their
@@ -112,7 +112,7 @@ namespace ApplicationCatalogue.DataAccess.DataAccess
             catch (Exception ex)
             {
                 Logger.Error(ex, "ImportDatabases");
-                actionResponse.ErrorCode = ErrorCode.Exception;
+                actionResponse.ErrorCode = ErrorCode.InternalServerError;
                 // Non-SQL failures do not expose the exception text to the caller.
                 actionResponse.ErrorMessage = "Failed to import databases from remote server.";
 

@@ -36,7 +36,7 @@ namespace ApplicationCatalogue.DataAccess.DataAccess
 
     // Save and Update exceptions propagate to the caller, unlike Delete, which turns them into a
     // response.
-    _dataAccess.ExecuteStoredProcedure(StoredProcedure, GetParameters(Item));
+    _dataAccess.ExecuteStoredProcedure(StoredProcedure, GetParameters(Item, false));
    } finally {
     _dataAccess.Disconnect();
    }
@@ -53,13 +53,13 @@ namespace ApplicationCatalogue.DataAccess.DataAccess
    try {
     var Parameters = new Parameters { new Parameter(ParameterReferenceTableId, ReferenceTable), GetIdParameter(ItemId) };
     // The procedure must return one row with an error code and error text. An empty result throws
-    // and is reported as ErrorCode.Exception.
+    // and is reported as ErrorCode.InternalServerError.
     var Row = _dataAccess.ExecuteStoredProcedure("DeleteReferenceTableValue", Parameters).Tables[0];
 
     return new ActionResponse { ErrorCode = Row.Rows[0].Field<ErrorCode>(FieldNameErrorCode), ErrorMessage = Row.Rows[0].Field<string>(FieldNameErrorText) };
    } catch (Exception E) {
     Logger.Error(E, "DeleteItem");
-    return new ActionResponse { ErrorCode = ErrorCode.Exception, ErrorMessage = $"Failed to delete item {ItemId} from {ReferenceTable}" };
+    return new ActionResponse { ErrorCode = ErrorCode.InternalServerError, ErrorMessage = $"Failed to delete item {ItemId} from {ReferenceTable}" };
    } finally {
     _dataAccess.Disconnect();
    }

@@ -126,6 +126,13 @@ namespace ApplicationCatalogue.Models.Interfaces
     }
 
     /// <summary>
+    /// Marks an item whose changes are sent with the user's session
+    /// </summary>
+    public interface IRequireSession
+    {
+    }
+
+    /// <summary>
     /// Audit fields; UpdatedDate stays null until the first update, while CreatedDateTime is always
     /// set.
     /// </summary>

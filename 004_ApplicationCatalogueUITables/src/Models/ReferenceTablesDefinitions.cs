@@ -66,7 +66,7 @@ namespace ApplicationCatalogue.UI.Tables.Models.ReferenceTableDefinitions
             // UsageCount is read through BaseListItem. Every item in the list must derive from it,
             // or the cast throws InvalidCastException when the cell is rendered.
             AddColumn("Number of Applications in Group", T => ((BaseListItem)T).UsageCount.ToString());
-            AddButtonColumn(ApplicationCatalogue.Models.Enumerations.ReferenceTable.Application_Group, true);
+            AddButtonColumn(ApplicationCatalogue.Models.Enumerations.ReferenceTable.ApplicationGroup, true);
         }
     }
 
@@ -76,7 +76,7 @@ namespace ApplicationCatalogue.UI.Tables.Models.ReferenceTableDefinitions
         {
             AddColumn("Cloud Provider", T => WebUtility.HtmlEncode(T.ProviderName));
             AddColumn("Usage", T => ((BaseListItem)T).UsageCount.ToString());
-            AddButtonColumn(ApplicationCatalogue.Models.Enumerations.ReferenceTable.Cloud_Provider, true);
+            AddButtonColumn(ApplicationCatalogue.Models.Enumerations.ReferenceTable.CloudProvider, true);
         }
     }
 
@@ -86,7 +86,7 @@ namespace ApplicationCatalogue.UI.Tables.Models.ReferenceTableDefinitions
         {
             AddColumn("CPU Architecture", T => WebUtility.HtmlEncode(T.CPUArchitecture));
             AddColumn("Usage", T => ((BaseListItem)T).UsageCount.ToString());
-            AddButtonColumn(ApplicationCatalogue.Models.Enumerations.ReferenceTable.CPU_Type, true);
+            AddButtonColumn(ApplicationCatalogue.Models.Enumerations.ReferenceTable.CPUType, true);
         }
     }
 
@@ -136,7 +136,7 @@ namespace ApplicationCatalogue.UI.Tables.Models.ReferenceTableDefinitions
             // Thousands are grouped in the current culture, for example 1234 shows as "1,234"
             // where the separator is a comma. Other tables show plain digits.
             AddColumn("Used by", R => ((BaseListItem)R).UsageCount.ToString("#,##0"));
-            AddButtonColumn(ApplicationCatalogue.Models.Enumerations.ReferenceTable.Language, true);
+            AddButtonColumn(ApplicationCatalogue.Models.Enumerations.ReferenceTable.Languages, true);
         }
     }
 
@@ -193,7 +193,7 @@ namespace ApplicationCatalogue.UI.Tables.Models.ReferenceTableDefinitions
             // styling.
             AddColumn("License Expiry", R => GetDateDisplayWithStyle(R.LicenseExpiry, R.DisplayClass));
             AddColumn(UsageCountTitle, T => ((BaseListItem)T).UsageCount.ToString());
-            AddButtonColumn(ApplicationCatalogue.Models.Enumerations.ReferenceTable.VirtualisationSoftware, true);
+            AddButtonColumn(ApplicationCatalogue.Models.Enumerations.ReferenceTable.VirtualizationSoftware, true);
         }
     }
 }

@@ -8,7 +8,6 @@ using ApplicationCatalogue.Models.Interfaces;
 using ApplicationCatalogue.Models.Lists;
 using ApplicationCatalogue.Models.ReferenceTables;
 
-using GeneralUtilities.Utilities;
 
 using MVC.Utilities.Helpers;
 

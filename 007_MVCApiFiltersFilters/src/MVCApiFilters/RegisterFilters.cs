@@ -16,7 +16,7 @@ namespace MVCApiFilters
         }
 
         private static void RegisterFilter<TFilter>(GlobalFilterCollection Filters, FiltersToRegister Value)
-            where TFilter : Base.BaseMVCFilter
+            where TFilter : Filters.Base.BaseMVCFilter
         {
             var Type = typeof(TFilter);
             // The filter's class name minus "Filter" must match a FiltersToRegister member

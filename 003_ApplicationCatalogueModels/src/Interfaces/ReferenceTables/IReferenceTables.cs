@@ -4,6 +4,12 @@ using System;
 
 namespace ApplicationCatalogue.Models.Interfaces.ReferenceTables
 {
+    /// <summary>
+    /// The contract shared by every reference table value and its save model
+    /// </summary>
+    public interface IReferenceTable : IDataItem<int>
+    {
+    }
 
     /// <summary>
     /// Each reference table combines the shared reference table contract with an integer key and

@@ -14,17 +14,17 @@ namespace ApplicationCatalogue.UI.Tables.Models.Base
     {
         protected BaseServerTableDefinition(IDataItems<T> DataItems) : base(DataItems)
         {
-            this.TableFooter = this.FixedIPAddressFooter;
+            this.TableFooter = FixedIPAddressFooter;
         }
         protected void AddStandardColumns(bool IncludeCloudHosted = true)
         {
-            this.AddColumn("Server Name", I => I.LongNameHtml);
-            // The third argument flags rows whose servers have both an IPv4 and an IPv6 address.
-            this.AddColumn("IP Addresses", I => this.DisplayIPAddresses(I.IPAddresses), I => I.IPAddresses.Any(A => !string.IsNullOrWhiteSpace(A.IPAddressV4)) && I.IPAddresses.Any(A => !string.IsNullOrWhiteSpace(A.IPAddressV6)));
+            this.AddColumn("Server Name", I => System.Net.WebUtility.HtmlEncode(I.ServerName));
+            // The second argument centres rows whose servers have both an IPv4 and an IPv6 address.
+            this.AddColumn("IP Addresses", I => I.IPAddresses.Any(A => !string.IsNullOrWhiteSpace(A.IPAddressV4)) && I.IPAddresses.Any(A => !string.IsNullOrWhiteSpace(A.IPAddressV6)), I => this.DisplayIPAddresses(I.IPAddresses));
             this.AddInstanceTypeColumn();
             if (IncludeCloudHosted) this.AddColumn("Cloud Hosted?", I => BooleanHelper.GetDisplayValueAsString(!string.IsNullOrWhiteSpace(I.CloudProvider)));
             this.AddColumn("Operating System", I => I.OperatingSystem);
-            this.AddColumn(this.UsageCountTitle, I => I.UsageCountHtml);
+            this.AddColumn(UsageCountTitle, I => I.UsageCount.ToString());
         }
         private string DisplayIPAddress(IIPAddress IPAddress)
         {

@@ -37,8 +37,8 @@ namespace ApplicationCatalogue.UI.Tables.Models.Buttons
         protected override void PrebuildButton()
         {
             base.PrebuildButton();
-            if (!this.DataItems.ContainsKey(this.DataItemController)) this.DataItems.Add(this.DataItemController, this.Controller);
-            if (!this.DataItems.ContainsKey(this.DataItemAction)) this.DataItems.Add(this.DataItemAction, this.Action);
+            if (!this.DataItems.ContainsKey(DataItemController)) this.DataItems.Add(DataItemController, this.Controller);
+            if (!this.DataItems.ContainsKey(DataItemAction)) this.DataItems.Add(DataItemAction, this.Action);
         }
     }
 }

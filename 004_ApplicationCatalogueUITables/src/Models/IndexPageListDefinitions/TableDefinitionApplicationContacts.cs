@@ -14,16 +14,16 @@ namespace ApplicationCatalogue.UI.Tables.Models.IndexPageListDefinitions
         {
             // Name and email are HTML-encoded because the cell text is emitted as markup. A blank
             // or whitespace email gives plain text with no mailto link.
-            AddColumn(Name: "Name", T => !string.IsNullOrWhiteSpace(T.EmailAddress) ? $"<a href=\"mailto:{WebUtility.HtmlEncode(T.EmailAddress)}\">{WebUtility.HtmlEncode(T.ContactName)}</a>" : WebUtility.HtmlEncode(T.ContactName));
-            AddColumn(Name: "External To Company?", true, T => T.ExternalContractor.GetDisplayValueAsString());
-            AddColumn(Name: "Left?", T => T.GetLeftIcon());
-            AddColumn(Name: "User?", T => T.GetIsUserIcon());
-            AddColumn(Name: "Primary Contact", T => T.PrimaryContactCount.ToString());
-            AddColumn(Name: "Secondary Contact", T => T.SecondaryContact.ToString());
+            AddColumn(ColumnHeading: "Name", T => !string.IsNullOrWhiteSpace(T.EmailAddress) ? $"<a href=\"mailto:{WebUtility.HtmlEncode(T.EmailAddress)}\">{WebUtility.HtmlEncode(T.ContactName)}</a>" : WebUtility.HtmlEncode(T.ContactName));
+            AddColumn(ColumnHeading: "External To Company?", true, T => T.ExternalContractor.GetDisplayValueAsString());
+            AddColumn(ColumnHeading: "Left?", T => T.GetLeftIcon());
+            AddColumn(ColumnHeading: "User?", T => T.GetIsUserIcon());
+            AddColumn(ColumnHeading: "Primary Contact", T => T.PrimaryContactCount.ToString());
+            AddColumn(ColumnHeading: "Secondary Contact", T => T.SecondaryContact.ToString());
 
             ButtonColumn<ListApplicationContact> ButtonColumn;
 
-            ButtonColumn = AddEditViewDeleteColumn(Name: "Contacts");
+            ButtonColumn = AddEditViewDeleteColumn(ControllerName: "Contacts");
             ButtonColumn.GetButtonColumn = (T, ActivateButton, DeactivateButton, DeleteButton, EditButton, ViewButton) =>
             {
                 // Exactly one of Activate and Deactivate shows: a contact who has left can only be

@@ -12,7 +12,7 @@ public class ReferenceTableDefinitionReferenceTableThirdPartyDependencies : Base
     {
         AddColumn("Dependency", T => T.DependencyName);
         AddColumn(UsageCountTitle, T => T.UsageCount.ToString());
-        AddButtonColumn(ReferenceTable.ThirdPartyDependencies, true);
+        AddButtonColumn(ReferenceTable.ThirdPartyDependency, true);
     }
     #endregion
 }

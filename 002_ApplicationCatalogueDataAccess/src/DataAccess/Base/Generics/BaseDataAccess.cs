@@ -152,19 +152,26 @@ namespace ApplicationCatalogue.DataAccess.DataAccess.Base.Generics
 			{
 				var data = ExecuteStoredProcedure(DeleteProcedureName, GetIdParameter(Id));
 				// Unlike GetActionResponse, only the error code and its text are read here. Any
-				// failure is logged and turned into SystemError instead of being rethrown.
+				// failure is logged and turned into InternalServerError instead of being rethrown.
 				result.ErrorCode = data.Tables[0].Rows[0].Field<ErrorCode>(FieldId);
 				result.ErrorCodeText = data.Tables[0].Rows[0].Field<string>(FieldNameErrorText);
 			}
 			catch (Exception X)
 			{
 				Logger.Fatal(X, $"There was a problem deleting {this.GetType().Name}, ID: {Id}");
-				result.ErrorCode = ErrorCode.SystemError;
+				result.ErrorCode = ErrorCode.InternalServerError;
 				result.ErrorCodeText = "There was a problem deleting the selected item";
 			}
 
 			return result ;
 		}
+
+		/// <summary>
+		///     Retrieves an item to be edited
+		/// </summary>
+		/// <param name="Id">The ID of the item to return</param>
+		/// <returns>The item identified by the supplied ID</returns>
+		public TEditItem RetrieveItemForEdit(int Id) => InternalRetrieveItemForEdit(Id);
 
 		protected virtual TEditItem InternalRetrieveItemForEdit(int Id)
 		{
