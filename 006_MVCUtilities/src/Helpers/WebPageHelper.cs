@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Reflection;
 using System.Web.Mvc;
 
 namespace MVC.Utilities.Helpers;
@@ -11,22 +10,18 @@ public static class WebPageHelper
 {
 
     /// <summary>
-    /// Reads a ViewBag member through reflection on the bag's runtime type, so it only finds a
-    /// member that type declares as a property; a missing property yields default(T), which is null
-    /// for a list.
+    /// Reads a ViewBag member by name through the page's ViewData; a missing member yields
+    /// default(T), which is null for a list.
     /// </summary>
     private static T? GetProperty<T>(
            this WebViewPage Page
          , string Name
          )
     {
-        PropertyInfo _pi = Page.ViewBag.GetType().GetProperty(Name);
-        return _pi != null
-            ? (T)_pi.GetValue(Page.ViewBag)
-            : default(T);
+        return (T?)Page.ViewData[Name];
     }
     /// <summary>
-    /// Adds an additional script URL to the ViewBag's AddtionalScripts collection associated with the current web page.
+    /// Adds an additional script URL to the ViewBag's AdditionalScripts collection associated with the current web page.
     /// If the collection does not exist, it initializes a new one before adding the provided URL.
     /// </summary>
     /// <param name="Page">The current view page where the script URL will be added.</param>
@@ -38,18 +33,18 @@ public static class WebPageHelper
     {
         // The cast from the dynamic ViewBag gives null when nothing was stored, so the first call
         // creates the list and later calls append to the same instance.
-        var _scripts = (List<string>)Page.ViewBag.AddtionalScripts;
+        var _scripts = (List<string>)Page.ViewBag.AdditionalScripts;
         if (_scripts == null)
         {
             _scripts = new List<string>();
             // The list is stored in ViewBag before adding, so the layout reads the same object
             // that later calls keep filling.
-            Page.ViewBag.AddtionalScripts = _scripts;
+            Page.ViewBag.AdditionalScripts = _scripts;
         }
         _scripts.Add(Script);
     }
     /// <summary>
-    /// Adds multiple additional script URLs to the ViewBag's AddtionalScripts collection within the current web page.
+    /// Adds multiple additional script URLs to the ViewBag's AdditionalScripts collection within the current web page.
     /// If the collection is not found, this method initializes it before appending the provided URLs.
     /// </summary>
     /// <param name="Page">The current view page where the scripts will be appended.</param>
@@ -59,13 +54,13 @@ public static class WebPageHelper
         , params string[] Scripts
         )
     {
-        // This overload reads through GetProperty rather than the dynamic member, so it depends on
-        // how the ViewBag's type exposes AddtionalScripts.
-        var _scripts = Page.GetProperty<List<string>>("AddtionalScripts");
+        // This overload reads through GetProperty, which sees the same ViewBag member as the
+        // dynamic reads.
+        var _scripts = Page.GetProperty<List<string>>("AdditionalScripts");
         if (_scripts == null)
         {
             _scripts = new List<string>();
-            Page.ViewBag.AddtionalScripts = _scripts;
+            Page.ViewBag.AdditionalScripts = _scripts;
         }
         _scripts.AddRange(Scripts);
     }
@@ -79,13 +74,13 @@ public static class WebPageHelper
         , string StyleSheet
         )
     {
-        // Styles go in AddtionalStyles, kept apart from scripts; the spelling must match the name
+        // Styles go in AdditionalStyles, kept apart from scripts; the spelling must match the name
         // the layout reads.
-        var _sheets = (List<string>)Page.ViewBag.AddtionalStyles;
+        var _sheets = (List<string>)Page.ViewBag.AdditionalStyles;
         if (_sheets == null)
         {
             _sheets = new List<string>();
-            Page.ViewBag.AddtionalStyles = _sheets;
+            Page.ViewBag.AdditionalStyles = _sheets;
         }
         _sheets.Add(StyleSheet);
     }
