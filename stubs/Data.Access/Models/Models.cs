@@ -25,8 +25,6 @@ namespace Data.Access.Models
 
 		public DataItems(Type ItemType)
 		{
-			if (!typeof(T).IsAssignableFrom(ItemType))
-				throw new ArgumentException($"{ItemType.Name} is not a {typeof(T).Name}", nameof(ItemType));
 			_itemType = ItemType;
 		}
 

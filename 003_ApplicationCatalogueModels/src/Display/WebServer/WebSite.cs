@@ -10,10 +10,10 @@ namespace ApplicationCatalogue.Models.Display.WebServer;
 
 public class WebSite: BaseCloneable, IWebSite {
     /// <summary>
-    /// Not mapped; rows are created as Data.WebSiteBinding when added.
+    /// Not mapped; rows are created as DisplayServerBinding when added.
     /// </summary>
     [Ignore]
-    public IDataItems<IDisplayServerBinding> Bindings { get; } = new DataItems<IDisplayServerBinding>(typeof(Data.WebSiteBinding));
+    public IDataItems<IDisplayServerBinding> Bindings { get; } = new DataItems<IDisplayServerBinding>(typeof(DisplayServerBinding));
     [Ignore]
     public IDataItems<IChildVirtualDirectoryOrApplication> ChildItems { get; set; }
 
