@@ -13,7 +13,9 @@ namespace ApplicationCatalogue.DataAccess.DataAccess
  /// </summary>
  public class AccessUserSession : BaseDataAccess
  {
-  public AccessUserSession(IDataAccess DataAccess) : base(DataAccess) {}
+  public AccessUserSession(IDataAccess DataAccess) : base(DataAccess) {
+   Logger = LogManager.GetCurrentClassLogger();
+  }
 
   /// <summary>
   /// Check to see if the session is valid

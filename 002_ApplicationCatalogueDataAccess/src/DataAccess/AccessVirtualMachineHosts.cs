@@ -48,10 +48,10 @@ namespace ApplicationCatalogue.DataAccess.DataAccess
    DataItemsHelper.PopulateItems(display.IPAddresses, ds.Tables[1]);
    DataItemsHelper.PopulateItems(display.HostedMachines, ds.Tables[2]);
 
-   // Each hosted machine is cast to VirtualMachine, so any other item type throws here. Table 3 is
-   // copied unfiltered onto every machine.
+   // Each hosted machine is cast to VirtualMachine, so any other item type throws here. Each
+   // machine gets the rows of table 3 whose ServerId is its own.
    foreach (var HostedMachine in display.HostedMachines) {
-    DataItemsHelper.PopulateItems(((VirtualMachine)HostedMachine).AssociatedIPAddresses, ds.Tables[3]);
+    DataItemsHelper.PopulateItems(((VirtualMachine)HostedMachine).AssociatedIPAddresses, ds.Tables[3], R => R.Field<int>(FieldServerId) == HostedMachine.Id);
    }
 
    // Related applications are taken from the last table, whatever the total table count is.

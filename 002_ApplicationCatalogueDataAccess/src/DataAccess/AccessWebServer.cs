@@ -49,7 +49,7 @@ namespace ApplicationCatalogue.DataAccess.DataAccess
    // applications hang beneath them.
    foreach (var webSite in WebSites) {
     // get bindings
-    DataItemsHelper.PopulateItems(webSite.Bindings, Data.Tables[4], R => R.Field<int>(FieldWebSiteId) == webSite.ServerId);
+    DataItemsHelper.PopulateItems(webSite.Bindings, Data.Tables[4], R => R.Field<int>(FieldWebSiteId) == webSite.Id);
 
     // exit if no children...
     if (!Children.Any(R => R.Field<int>(FieldParentSiteId) == webSite.Id)) continue;

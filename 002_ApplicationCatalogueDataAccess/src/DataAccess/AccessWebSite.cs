@@ -30,9 +30,9 @@ namespace ApplicationCatalogue.DataAccess.DataAccess
 
    var Server = ds.Tables[1].Rows[0];
 
-   // The server's "ServerName" is stored in SiteName.
+   // The server's id and name come from table 1.
    WebSite.ServerId = Server.Field<int>("Id");
-   WebSite.SiteName = Server.Field<string>("ServerName");
+   WebSite.ServerName = Server.Field<string>("ServerName");
 
    DataItemsHelper.PopulateItems(WebSite.Bindings, ds.Tables[2]);
 

@@ -242,9 +242,8 @@ namespace ApplicationCatalogue.DataAccess.DataAccess.Base
 					                     ? $"@{alternative.AlternativeFieldNames[0]}"
 					                     : $"@{P.Name switch{var _ when P.PropertyType.IsEnum && !Regex.IsMatch(P.Name, "Id$") => $"{P.Name}{FieldNameErrorCode}", _ => P.Name}}",
 				                                            P.GetValue(Item));
-			// This check compares the item's own type against the interface type, so it holds only
-			// for a type that IRequireSession can be assigned to.
-			if (Item.GetType().IsAssignableFrom(typeof(IRequireSession)))
+			// The session is sent for an item whose type implements IRequireSession.
+			if (typeof(IRequireSession).IsAssignableFrom(Item.GetType()))
 			{
 				if (Session == null)
 				{
