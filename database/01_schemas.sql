@@ -1,5 +1,8 @@
 -- The catalogue's tables live in ApplicationCatalogue; the UserAdmin, Utilities and Applications
--- databases stand for the schemas that prefix some procedure names.
+-- databases stand for the schemas that prefix some procedure names. AsBool and AsInt give a
+-- computed flag or count the BOOLEAN or INT type that the data access reads.
 CREATE DATABASE IF NOT EXISTS UserAdmin;
 CREATE DATABASE IF NOT EXISTS Utilities;
 CREATE DATABASE IF NOT EXISTS Applications;
+CREATE FUNCTION Utilities.AsBool(Value BIGINT) RETURNS BOOLEAN DETERMINISTIC RETURN COALESCE(Value, 0) <> 0;
+CREATE FUNCTION Utilities.AsInt(Value BIGINT) RETURNS INT DETERMINISTIC RETURN COALESCE(Value, 0);
