@@ -37,8 +37,25 @@ namespace Data.Access.Factory
 		private DataSet Execute(string Text, CommandType Type, IParameters Parameters)
 		{
 			using MySqlCommand command = new MySqlCommand(Text, _connection) { CommandType = Type };
-			foreach (IParameter parameter in Parameters ?? Enumerable.Empty<IParameter>())
-				command.Parameters.AddWithValue(parameter.ParameterName, ToDbValue(parameter.Value));
+			if (Type == CommandType.StoredProcedure)
+			{
+				// MariaDB needs every declared parameter: those not given are NULL, and given ones
+				// the procedure does not declare are left out
+				MySqlCommandBuilder.DeriveParameters(command);
+				foreach (MySqlParameter declared in command.Parameters)
+					declared.Value = DBNull.Value;
+				foreach (IParameter parameter in Parameters ?? Enumerable.Empty<IParameter>())
+				{
+					int index = command.Parameters.IndexOf(parameter.ParameterName);
+					if (index >= 0)
+						command.Parameters[index].Value = ToDbValue(parameter.Value);
+				}
+			}
+			else
+			{
+				foreach (IParameter parameter in Parameters ?? Enumerable.Empty<IParameter>())
+					command.Parameters.AddWithValue(parameter.ParameterName, ToDbValue(parameter.Value));
+			}
 			DataSet result = new DataSet();
 			using (MySqlDataAdapter adapter = new MySqlDataAdapter(command))
 				adapter.Fill(result);
