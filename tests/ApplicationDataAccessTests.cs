@@ -38,6 +38,7 @@ namespace ApplicationCatalogue.Tests
 			string solutionName = Database.Unique("solution"), name = Database.Unique("app");
 			int solutionId = AddSolution(solutionName);
 			int contactId = Database.Insert("INSERT INTO Contact (ContactName, EmailAddress) VALUES ('Primary Person', 'p@example.com')");
+			int otherContactId = Database.Insert("INSERT INTO Contact (ContactName) VALUES ('Not a contact of it')");
 			int id = AddApplication(name, solutionId, contactId);
 			AccessApplication access = new AccessApplication(Database.Access());
 
@@ -56,7 +57,7 @@ namespace ApplicationCatalogue.Tests
 			Assert.Contains(access.RetrieveItemsForExport(), A => A.Id == id && A.ApplicationName == name + "!");
 			PrimaryApplicationContactModel contact = access.RetrieveApplicationContacts(id).Single(C => C.Id == contactId);
 			Assert.True(contact.Associated && contact.PrimaryContact);
-			Assert.False(access.RetrieveApplicationContacts(id).First(C => C.Id != contactId).Associated);
+			Assert.False(access.RetrieveApplicationContacts(id).Single(C => C.Id == otherContactId).Associated);
 		}
 
 		[Fact]
