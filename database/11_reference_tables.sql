@@ -34,18 +34,14 @@ BEGIN
   DECLARE CanDelete BOOLEAN;
   SELECT R.TableName, R.CanDeleteValues INTO TargetTable, CanDelete FROM SystemReferenceTable R WHERE R.Id = ReferenceTableId;
   IF EXISTS (SELECT 1 FROM ReferenceValueUsage U WHERE U.ReferenceTableId = ReferenceTableId AND U.RecordId = Id) THEN
-    SELECT 1 AS Id, 'Child record exists' AS ErrorCodeText;
+    CALL Utilities.DeleteResult(1);
   ELSEIF NOT COALESCE(CanDelete, FALSE) THEN
-    SELECT 2 AS Id, 'Unable to delete values' AS ErrorCodeText;
+    CALL Utilities.DeleteResult(2);
   ELSE
     SET @Statement = CONCAT('DELETE FROM ', TargetTable, ' WHERE Id = ?'), @ValueId = Id;
     PREPARE DeleteStatement FROM @Statement;
     EXECUTE DeleteStatement USING @ValueId;
-    IF ROW_COUNT() = 0 THEN
-      SELECT 404 AS Id, 'Record Not Found' AS ErrorCodeText;
-    ELSE
-      SELECT 0 AS Id, 'Success' AS ErrorCodeText;
-    END IF;
+    CALL Utilities.DeleteResult(IF(ROW_COUNT() = 0, 404, 0));
     DEALLOCATE PREPARE DeleteStatement;
   END IF;
 END //

@@ -30,9 +30,9 @@ END //
 CREATE PROCEDURE DeleteApplication(Id INT)
 BEGIN
   IF EXISTS (SELECT 1 FROM ApplicationDependency D WHERE D.DependsOnApplicationId = Id) THEN
-    SELECT 1 AS Id, 'Child record exists' AS ErrorCodeText;
+    CALL Utilities.DeleteResult(1);
   ELSEIF NOT EXISTS (SELECT 1 FROM Application A WHERE A.Id = Id) THEN
-    SELECT 404 AS Id, 'Record Not Found' AS ErrorCodeText;
+    CALL Utilities.DeleteResult(404);
   ELSE
     DELETE FROM ApplicationProductSpecialist WHERE ApplicationId = Id;
     DELETE FROM ApplicationServer WHERE ApplicationId = Id;
@@ -41,7 +41,7 @@ BEGIN
     DELETE FROM ApplicationDependency WHERE ApplicationId = Id;
     DELETE FROM ApplicationReferenceValue WHERE ApplicationId = Id;
     DELETE FROM Application WHERE Application.Id = Id;
-    SELECT 0 AS Id, 'Success' AS ErrorCodeText;
+    CALL Utilities.DeleteResult(0);
   END IF;
 END //
 
@@ -143,10 +143,10 @@ END //
 CREATE PROCEDURE DeleteSolution(Id INT)
 BEGIN
   IF EXISTS (SELECT 1 FROM Application A WHERE A.SolutionId = Id) THEN
-    SELECT 1 AS Id, 'Child record exists' AS ErrorCodeText;
+    CALL Utilities.DeleteResult(1);
   ELSE
     DELETE FROM Solution WHERE Solution.Id = Id;
-    SELECT IF(ROW_COUNT() = 0, 404, 0) AS Id, IF(ROW_COUNT() = 0, 'Record Not Found', 'Success') AS ErrorCodeText;
+    CALL Utilities.DeleteResult(IF(ROW_COUNT() = 0, 404, 0));
   END IF;
 END //
 

@@ -1,4 +1,17 @@
 -- Application contacts and product specialists: two stacks over the one Contact table.
+
+-- A contact with the number of applications it is the primary and a secondary contact of
+CREATE VIEW ContactList AS
+  SELECT C.Id, C.ContactName, C.EmailAddress, C.ExternalContractor, C.LeftCompany, C.IsUser,
+         Utilities.AsInt((SELECT COUNT(*) FROM ApplicationProductSpecialist P WHERE P.ProductSpecialistId = C.Id AND P.PrimaryContact)) AS PrimaryContactCount,
+         Utilities.AsInt((SELECT COUNT(*) FROM ApplicationProductSpecialist P WHERE P.ProductSpecialistId = C.Id AND NOT P.PrimaryContact)) AS SecondaryContactCount
+    FROM Contact C;
+
+-- Per contact and flag, the number of applications
+CREATE VIEW ContactUsage AS
+  SELECT P.ProductSpecialistId AS ContactId, P.PrimaryContact, Utilities.AsInt(COUNT(*)) AS ApplicationCount
+    FROM ApplicationProductSpecialist P GROUP BY P.ProductSpecialistId, P.PrimaryContact;
+
 DELIMITER //
 
 CREATE PROCEDURE CreateApplicationContact(ContactName VARCHAR(200), EmailAddress VARCHAR(200), ExternalContractor BOOLEAN, LeftCompany BOOLEAN,
@@ -20,23 +33,19 @@ END //
 CREATE PROCEDURE DeleteApplicationContact(Id INT)
 BEGIN
   IF EXISTS (SELECT 1 FROM ApplicationProductSpecialist P WHERE P.ProductSpecialistId = Id) THEN
-    SELECT 1 AS Id, 'Child record exists' AS ErrorCodeText;
+    CALL Utilities.DeleteResult(1);
   ELSE
     DELETE FROM UserSession WHERE ContactId = Id;
     DELETE FROM Contact WHERE Contact.Id = Id;
-    SELECT IF(ROW_COUNT() = 0, 404, 0) AS Id, IF(ROW_COUNT() = 0, 'Record Not Found', 'Success') AS ErrorCodeText;
+    CALL Utilities.DeleteResult(IF(ROW_COUNT() = 0, 404, 0));
   END IF;
 END //
 
 -- Every contact (or contact Id), then per contact the number of applications it is the primary and a secondary contact of
 CREATE PROCEDURE RetrieveAllApplicationContacts(Id INT)
 BEGIN
-  SELECT C.Id, C.ContactName, C.EmailAddress, C.ExternalContractor, C.LeftCompany, C.IsUser,
-         Utilities.AsInt((SELECT COUNT(*) FROM ApplicationProductSpecialist P WHERE P.ProductSpecialistId = C.Id AND P.PrimaryContact)) AS PrimaryContactCount,
-         Utilities.AsInt((SELECT COUNT(*) FROM ApplicationProductSpecialist P WHERE P.ProductSpecialistId = C.Id AND NOT P.PrimaryContact)) AS SecondaryContactCount
-    FROM Contact C WHERE Id IS NULL OR C.Id = Id ORDER BY C.ContactName;
-  SELECT P.ProductSpecialistId AS ApplicationContactId, P.PrimaryContact, Utilities.AsInt(COUNT(*)) AS ApplicationCount
-    FROM ApplicationProductSpecialist P WHERE Id IS NULL OR P.ProductSpecialistId = Id GROUP BY P.ProductSpecialistId, P.PrimaryContact;
+  SELECT L.* FROM ContactList L WHERE Id IS NULL OR L.Id = Id ORDER BY L.ContactName;
+  SELECT U.ContactId AS ApplicationContactId, U.PrimaryContact, U.ApplicationCount FROM ContactUsage U WHERE Id IS NULL OR U.ContactId = Id;
 END //
 
 CREATE PROCEDURE RetrieveApplicationContact(Id INT)
@@ -44,47 +53,33 @@ BEGIN
   SELECT C.Id, C.ContactName, C.EmailAddress, C.ExternalContractor, C.LeftCompany, C.IsUser, C.Password, C.Username FROM Contact C WHERE C.Id = Id;
 END //
 
+-- The product-specialist procedures hand on to the application-contact ones, bar the list's key column
 CREATE PROCEDURE CreateProductSpecialist(ContactName VARCHAR(200), EmailAddress VARCHAR(200), ExternalContractor BOOLEAN, LeftCompany BOOLEAN,
   Password VARCHAR(200), IsUser BOOLEAN, Username VARCHAR(100))
 BEGIN
-  INSERT INTO Contact (ContactName, EmailAddress, ExternalContractor, LeftCompany, Password, IsUser, Username)
-  VALUES (ContactName, EmailAddress, ExternalContractor, LeftCompany, Password, IsUser, NULLIF(Username, ''));
+  CALL CreateApplicationContact(ContactName, EmailAddress, ExternalContractor, LeftCompany, Password, IsUser, Username);
 END //
 
 CREATE PROCEDURE UpdateProductSpecialist(Id INT, ContactName VARCHAR(200), EmailAddress VARCHAR(200), ExternalContractor BOOLEAN, LeftCompany BOOLEAN,
   Password VARCHAR(200), IsUser BOOLEAN, Username VARCHAR(100))
 BEGIN
-  UPDATE Contact C SET C.ContactName = ContactName, C.EmailAddress = EmailAddress, C.ExternalContractor = ExternalContractor,
-    C.LeftCompany = LeftCompany, C.Password = COALESCE(Password, C.Password), C.IsUser = IsUser, C.Username = NULLIF(Username, '')
-  WHERE C.Id = Id;
+  CALL UpdateApplicationContact(Id, ContactName, EmailAddress, ExternalContractor, LeftCompany, Password, IsUser, Username);
 END //
 
--- Refused while the contact is a contact of an application
 CREATE PROCEDURE DeleteProductSpecialist(Id INT)
 BEGIN
-  IF EXISTS (SELECT 1 FROM ApplicationProductSpecialist P WHERE P.ProductSpecialistId = Id) THEN
-    SELECT 1 AS Id, 'Child record exists' AS ErrorCodeText;
-  ELSE
-    DELETE FROM UserSession WHERE ContactId = Id;
-    DELETE FROM Contact WHERE Contact.Id = Id;
-    SELECT IF(ROW_COUNT() = 0, 404, 0) AS Id, IF(ROW_COUNT() = 0, 'Record Not Found', 'Success') AS ErrorCodeText;
-  END IF;
+  CALL DeleteApplicationContact(Id);
 END //
 
--- Every contact (or contact Id), then per contact the number of applications it is the primary and a secondary contact of
 CREATE PROCEDURE RetrieveAllProductSpecialists(Id INT)
 BEGIN
-  SELECT C.Id, C.ContactName, C.EmailAddress, C.ExternalContractor, C.LeftCompany, C.IsUser,
-         Utilities.AsInt((SELECT COUNT(*) FROM ApplicationProductSpecialist P WHERE P.ProductSpecialistId = C.Id AND P.PrimaryContact)) AS PrimaryContactCount,
-         Utilities.AsInt((SELECT COUNT(*) FROM ApplicationProductSpecialist P WHERE P.ProductSpecialistId = C.Id AND NOT P.PrimaryContact)) AS SecondaryContactCount
-    FROM Contact C WHERE Id IS NULL OR C.Id = Id ORDER BY C.ContactName;
-  SELECT P.ProductSpecialistId AS ProductSpecialistId, P.PrimaryContact, Utilities.AsInt(COUNT(*)) AS ApplicationCount
-    FROM ApplicationProductSpecialist P WHERE Id IS NULL OR P.ProductSpecialistId = Id GROUP BY P.ProductSpecialistId, P.PrimaryContact;
+  SELECT L.* FROM ContactList L WHERE Id IS NULL OR L.Id = Id ORDER BY L.ContactName;
+  SELECT U.ContactId AS ProductSpecialistId, U.PrimaryContact, U.ApplicationCount FROM ContactUsage U WHERE Id IS NULL OR U.ContactId = Id;
 END //
 
 CREATE PROCEDURE RetrieveProductSpecialist(Id INT)
 BEGIN
-  SELECT C.Id, C.ContactName, C.EmailAddress, C.ExternalContractor, C.LeftCompany, C.IsUser, C.Password, C.Username FROM Contact C WHERE C.Id = Id;
+  CALL RetrieveApplicationContact(Id);
 END //
 
 CREATE PROCEDURE ActivateContact(Id INT)

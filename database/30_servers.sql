@@ -52,14 +52,14 @@ BEGIN
   IF EXISTS (SELECT 1 FROM ApplicationServer X WHERE X.ServerId = Id) OR EXISTS (SELECT 1 FROM DatabaseServerInstance I WHERE I.ServerId = Id)
      OR EXISTS (SELECT 1 FROM WebSite W WHERE W.ServerId = Id OR W.LoadBalancerId = Id)
      OR EXISTS (SELECT 1 FROM Server S WHERE S.VirtualizationHostId = Id OR S.LoadBalancedById = Id) THEN
-    SELECT 1 AS Id, 'Child record exists' AS ErrorCodeText;
+    CALL Utilities.DeleteResult(1);
   ELSEIF NOT EXISTS (SELECT 1 FROM Server S WHERE S.Id = Id AND S.ServerRoleId = RoleId) THEN
-    SELECT 404 AS Id, 'Record Not Found' AS ErrorCodeText;
+    CALL Utilities.DeleteResult(404);
   ELSE
     UPDATE WebSiteBinding B JOIN IPAddress I ON I.Id = B.IPAddressId SET B.IPAddressId = NULL WHERE I.ServerId = Id;
     DELETE FROM IPAddress WHERE ServerId = Id;
     DELETE FROM Server WHERE Server.Id = Id;
-    SELECT 0 AS Id, 'Success' AS ErrorCodeText;
+    CALL Utilities.DeleteResult(0);
   END IF;
 END //
 
@@ -173,10 +173,10 @@ END //
 CREATE PROCEDURE DeleteDatabaseInstance(Id INT)
 BEGIN
   IF EXISTS (SELECT 1 FROM CatalogueDatabase D WHERE D.DatabaseServerInstanceId = Id) THEN
-    SELECT 1 AS Id, 'Child record exists' AS ErrorCodeText;
+    CALL Utilities.DeleteResult(1);
   ELSE
     DELETE FROM DatabaseServerInstance WHERE DatabaseServerInstance.Id = Id;
-    SELECT IF(ROW_COUNT() = 0, 404, 0) AS Id, IF(ROW_COUNT() = 0, 'Record Not Found', 'Success') AS ErrorCodeText;
+    CALL Utilities.DeleteResult(IF(ROW_COUNT() = 0, 404, 0));
   END IF;
 END //
 
@@ -214,10 +214,10 @@ END //
 CREATE PROCEDURE DeleteDatabase(Id INT)
 BEGIN
   IF EXISTS (SELECT 1 FROM ApplicationDatabase X WHERE X.DatabaseId = Id) THEN
-    SELECT 1 AS Id, 'Child record exists' AS ErrorCodeText;
+    CALL Utilities.DeleteResult(1);
   ELSE
     DELETE FROM CatalogueDatabase WHERE CatalogueDatabase.Id = Id;
-    SELECT IF(ROW_COUNT() = 0, 404, 0) AS Id, IF(ROW_COUNT() = 0, 'Record Not Found', 'Success') AS ErrorCodeText;
+    CALL Utilities.DeleteResult(IF(ROW_COUNT() = 0, 404, 0));
   END IF;
 END //
 
@@ -338,11 +338,11 @@ END //
 CREATE PROCEDURE DeleteWebSite(Id INT)
 BEGIN
   IF EXISTS (SELECT 1 FROM WebSite W WHERE W.ParentSiteId = Id) OR EXISTS (SELECT 1 FROM ApplicationWebSite X WHERE X.WebSiteId = Id) THEN
-    SELECT 1 AS Id, 'Child record exists' AS ErrorCodeText;
+    CALL Utilities.DeleteResult(1);
   ELSE
     DELETE FROM WebSiteBinding WHERE WebSiteId = Id;
     DELETE FROM WebSite WHERE WebSite.Id = Id;
-    SELECT IF(ROW_COUNT() = 0, 404, 0) AS Id, IF(ROW_COUNT() = 0, 'Record Not Found', 'Success') AS ErrorCodeText;
+    CALL Utilities.DeleteResult(IF(ROW_COUNT() = 0, 404, 0));
   END IF;
 END //
 
