@@ -27,8 +27,7 @@ namespace ApplicationCatalogue.Tests
 			int saved = 0;
 			foreach (var table in tables)
 			{
-				Type saveType = models.GetType($"ApplicationCatalogue.Models.ReferenceTables.SaveModels.SaveReferenceTable{table.Key}") ??
-				                models.GetTypes().SingleOrDefault(T => T.Name == $"SaveReferenceTable{table.Key}");
+				Type saveType = models.GetTypes().SingleOrDefault(T => T.Name == $"SaveReferenceTable{table.Key}");
 				if (saveType == null)
 					continue;
 				BaseSaveReferenceTable value = (BaseSaveReferenceTable)Activator.CreateInstance(saveType);
