@@ -180,7 +180,7 @@ INSERT INTO SystemReferenceTable (Id, Title, ReferenceTableDescription, CanDelet
 -- Values with their computed display classes
 CREATE VIEW DotNetFrameworkValues AS
   SELECT F.Id, F.DotNetVersion, F.EndOfSupport,
-         CASE WHEN F.EndOfSupport < CURDATE() THEN 'text-danger' WHEN F.EndOfSupport < CURDATE() + INTERVAL 6 MONTH THEN 'text-warning' ELSE '' END AS DisplayClass
+         CASE WHEN F.EndOfSupport < CURDATE() THEN 'text-danger' WHEN F.EndOfSupport < CURDATE() + INTERVAL 12 MONTH THEN 'text-warning' ELSE '' END AS DisplayClass
   FROM DotNetFramework F;
 CREATE VIEW VirtualizationSoftwareValues AS
   SELECT V.Id, V.ProductName, V.CloudProviderId, C.ProviderName AS CloudProvider, V.LicenseExpiry, V.Notes,

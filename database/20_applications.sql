@@ -152,7 +152,7 @@ END //
 
 CREATE PROCEDURE RetrieveAllSolutions(Id INT)
 BEGIN
-  SELECT S.Id, Utilities.AsBool(COUNT(A.Id)) AS HasDependentApplications, S.SolutionName, S.SourceControl, Utilities.AsInt(COUNT(A.Id)) AS UsageCount
+  SELECT S.Id, Utilities.AsBool(COUNT(A.Id)) AS HasDependentApplications, S.SolutionName, COALESCE(S.SourceControl, '') AS SourceControl, Utilities.AsInt(COUNT(A.Id)) AS UsageCount
     FROM Solution S LEFT JOIN Application A ON A.SolutionId = S.Id
    WHERE Id IS NULL OR S.Id = Id GROUP BY S.Id, S.SolutionName, S.SourceControl ORDER BY S.SolutionName;
 END //

@@ -305,6 +305,7 @@ BEGIN
   SELECT I.ServerId, I.Id, I.FixedIP, I.IPAddressV4, I.IPAddressV6 FROM IPAddress I JOIN Server S ON S.Id = I.ServerId WHERE S.ServerRoleId = 5 ORDER BY I.Id;
   SELECT W.ServerId, W.ParentSiteId, W.Id, W.InstanceTypeId AS InstanceType, W.Notes, W.PathForFiles, S.ServerName, W.SiteName
     FROM WebSite W JOIN Server S ON S.Id = W.ServerId WHERE S.ServerRoleId = 5 ORDER BY W.SiteName;
+  SELECT B.* FROM SiteBinding B JOIN WebSite W ON W.Id = B.WebSiteId JOIN Server S ON S.Id = W.ServerId WHERE S.ServerRoleId = 5 ORDER BY B.WebAddress;
 END //
 
 -- The server, its IP addresses, related applications, its sites with their child nodes, and the sites' bindings

@@ -113,12 +113,12 @@ namespace ApplicationCatalogue.Tests
 			int used = AddApplication(Database.Unique("used")), user = AddApplication(Database.Unique("user"));
 			Database.Scalar("INSERT INTO ApplicationDependency VALUES (@p0, @p1)", user, used);
 			AccessApplication access = new AccessApplication(Database.Access());
-			Assert.True(access.CanDelete(used));
-			Assert.False(access.CanDelete(user));
+			Assert.False(access.CanDelete(used));
+			Assert.True(access.CanDelete(user));
 			Assert.Equal(ErrorCode.ChildRecordsExist, access.DeleteItem(used).ErrorCode);
 			DeleteActionResult deleted = access.DeleteItem(user);
 			Assert.Equal((ErrorCode.Success, "Success"), (deleted.ErrorCode, deleted.ErrorCodeText));
-			Assert.False(access.CanDelete(used));
+			Assert.True(access.CanDelete(used));
 			Assert.Equal(ErrorCode.Success, access.DeleteItem(used).ErrorCode);
 			Assert.Equal(ErrorCode.NotFound, access.DeleteItem(used).ErrorCode);
 		}

@@ -4,6 +4,8 @@ using ApplicationCatalogue.Models.Data;
 using ApplicationCatalogue.Models.Display;
 using ApplicationCatalogue.Models.Enumerations;
 using ApplicationCatalogue.Models.Lists;
+using ApplicationCatalogue.UI.Tables.Models;
+using Data.Access.Models;
 using System;
 using System.Linq;
 using Xunit;
@@ -77,6 +79,9 @@ namespace ApplicationCatalogue.Tests
 			access.AddItem(new AddEditSolution { SolutionName = name, SourceControl = "https://git.example/a.git", Notes = "first" }, Session);
 			ListSolution listed = access.RetrieveItems().Single(S => S.SolutionName == name);
 			Assert.Equal((false, 0, "https://git.example/a.git"), (listed.HasDependentApplications, listed.UsageCount, listed.SourceControl));
+			access.AddItem(new AddEditSolution { SolutionName = name + "-none" }, Session);
+			ListSolution unversioned = access.RetrieveItems().Single(S => S.SolutionName == name + "-none");
+			Assert.Contains(name + "-none", IndexPageTables.Solutions(new DataItems<ListSolution> { unversioned }, true).ToString());
 
 			access.UpdateItem(new AddEditSolution { Id = listed.Id, SolutionName = name, SourceControl = "https://git.example/b.git", Notes = "second" }, Session);
 			int inside = Database.Insert("INSERT INTO Application (ApplicationName, SolutionId) VALUES ('inside', @p0)", listed.Id);

@@ -31,7 +31,8 @@ namespace ApplicationCatalogue.Tests
 			Assert.Equal("nosniff", headers["X-Content-Type-Options"]);
 			Assert.Equal("1; mode=block", headers["X-Xss-Protection"]);
 			Assert.Equal("SAMEORIGIN", headers["X-Frame-Options"]);
-			Assert.Equal("no-cache, no-store, must-revalidate#Pragma: no-cache", headers["Cache-Control"] ?? context.HttpContext.Response.CacheControl);
+			Assert.Equal("no-cache, no-store, must-revalidate", headers["Cache-Control"] ?? context.HttpContext.Response.CacheControl);
+			Assert.Equal("no-cache", headers["Pragma"]);
 			Assert.Equal("default-src 'self'; style-src 'self' 'unsafe-inline'", headers["Content-Security-Policy"]);
 			Assert.Equal("no-referrer", headers["Referrer-Policy"]);
 			Assert.Equal("max-age=31536000;includeSubDomains", headers["Strict-Transport-Security"]);

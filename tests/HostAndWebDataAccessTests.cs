@@ -69,7 +69,7 @@ namespace ApplicationCatalogue.Tests
 
 			ListWebServer listed = access.RetrieveItems().Single(S => S.Id == id);
 			Assert.Equal(("front", "10.8.0.1"), (listed.Notes, listed.IPAddresses.Single().IPAddressV4));
-			Assert.Equal(new[] { "blog", "shop" }, listed.WebSites.Select(W => W.SiteName));
+			Assert.Equal(new[] { ("blog", "http://blog.example"), ("shop", "https://shop.example") }, listed.WebSites.Select(W => (W.SiteName, W.Bindings.Single().WebAddress)));
 
 			DisplayWebServer shown = access.RetrieveItem(id);
 			Assert.Equal((name, InstanceType.Production), (shown.ServerName, shown.InstanceType));

@@ -65,6 +65,11 @@ namespace ApplicationCatalogue.Tests
 			Assert.NotSame(lookup.Options[0], lookupCopy.Options[0]);
 			Assert.Equal(lookup.Options[0].DataItems, lookupCopy.Options[0].DataItems);
 			Assert.Equal(new[] { "instance-type" }, lookupCopy.AdditionalStyles);
+
+			var addresses = LookupDefinitionToRender.SystemDataServerIPAddress;
+			addresses.Options.Add(new IPAddressSelectOptions { Id = 7, ServerId = 4, Caption = "10.0.0.7" });
+			var addressesCopy = (LookupDefinition<IPAddressSelectOptions>)addresses.Clone();
+			Assert.Equal((7, 4, "10.0.0.7"), (addressesCopy.Options[0].Id, addressesCopy.Options[0].ServerId, addressesCopy.Options[0].Caption));
 		}
 
 		[Fact]

@@ -104,6 +104,10 @@ namespace ApplicationCatalogue.Tests
 			var frameworks = new AccessDataForLookup<ExtendedSelectOption>(Database.Access(), "RetrieveReferenceTableForLookup")
 				.RetrieveItems(new Parameters { new Parameter("@ReferenceTable", ReferenceTable.DotNetFramework) });
 			Assert.Equal("text-danger", frameworks.Single(F => F.Id == frameworkId).DataItems["data-display-class"]);
+			int expiringId = Database.Insert("INSERT INTO DotNetFramework (DotNetVersion, EndOfSupport) VALUES (@p0, CURDATE() + INTERVAL 9 MONTH)", Database.Unique("net"));
+			ReferenceTableDotNetFramework expiring = new AccessReferenceTableData<ReferenceTableDotNetFramework>(Database.Access())
+				.RetrieveItem((int)ReferenceTable.DotNetFramework).Values.Single(V => V.Id == expiringId);
+			Assert.Equal((true, "text-warning"), (expiring.SupportExpiring, expiring.DisplayClass));
 
 			var addresses = new AccessDataForLookup<IPAddressSelectOptions>(Database.Access(), "RetrieveSystemDataForLookup")
 				.RetrieveItems(new Parameters { new Parameter("@SystemData", SystemData.ServerIPAddress) });

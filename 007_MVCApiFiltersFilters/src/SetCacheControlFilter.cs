@@ -1,3 +1,5 @@
+using System.Web.Mvc;
+
 namespace MVCApiFilters.Filters
 {
     internal class SetCacheControlFilter : Base.BaseMVCFilter
@@ -5,7 +7,13 @@ namespace MVCApiFilters.Filters
         public SetCacheControlFilter() : base()
         {
             Name = "Cache-Control";
-            Value = "no-cache, no-store, must-revalidate#Pragma: no-cache";
+            Value = "no-cache, no-store, must-revalidate";
+        }
+
+        public override void OnActionExecuted(ActionExecutedContext FilterContext)
+        {
+            base.OnActionExecuted(FilterContext);
+            FilterContext.HttpContext.Response.AddHeader("Pragma", "no-cache");
         }
     }
 }

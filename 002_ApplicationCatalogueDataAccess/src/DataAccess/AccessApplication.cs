@@ -47,9 +47,9 @@ namespace ApplicationCatalogue.DataAccess.DataAccess {
                 Logger.Fatal($"Utilities.CheckForApplicationDependencies for {Id}");
                 return false;
             }
-            // Returns the stored flag unchanged; the column name must match the procedure's
-            // spelling exactly.
-            return dataSet.Tables[0].Rows[0].Field<bool>("HasDependcies");
+            // Deletion is allowed only when nothing depends on the application; the column name
+            // must match the procedure's spelling exactly.
+            return !dataSet.Tables[0].Rows[0].Field<bool>("HasDependcies");
         }
 
         private void PopulateDatabases(ListApplicationServer Server, DataSet Data) {

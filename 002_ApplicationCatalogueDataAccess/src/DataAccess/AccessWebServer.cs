@@ -92,7 +92,7 @@ namespace ApplicationCatalogue.DataAccess.DataAccess
 
   /// <summary>
   /// For list views, table 2 is filtered to top-level sites on each server so that child
-  /// directories are not listed as separate sites.
+  /// directories are not listed as separate sites; table 3 holds the sites' bindings.
   /// </summary>
   protected override void SetCustomPropertiesListItems(DataItems<ListWebServer> ListItems, DataSet Data) {
    base.SetCustomPropertiesListItems(ListItems, Data);
@@ -101,6 +101,8 @@ namespace ApplicationCatalogue.DataAccess.DataAccess
     // add in IP Addresses
     DataItemsHelper.PopulateItems(listWebServer.IPAddresses, Data.Tables[1], R => R.Field<int>(FieldServerId) == listWebServer.Id);
     DataItemsHelper.PopulateItems(listWebServer.WebSites, Data.Tables[2], R => R.Field<int>(FieldServerId) == listWebServer.Id && R[FieldParentSiteId] == System.DBNull.Value);
+    foreach (var webSite in listWebServer.WebSites)
+     DataItemsHelper.PopulateItems(webSite.Bindings, Data.Tables[3], R => R.Field<int>(FieldWebSiteId) == webSite.Id);
    }
   }
  }

@@ -45,11 +45,11 @@ public class ExtendedSelectOption : SelectOption, IDataItem<int>
     }
 
     /// <summary>
-    /// Builds a fresh option, so the copy gets its own DataItems dictionary.
+    /// Builds a fresh option of the same type, so the copy gets its own DataItems dictionary.
     /// </summary>
     public IDataItem Clone()
     {
-        ExtendedSelectOption Returnvalue = new ExtendedSelectOption();
+        ExtendedSelectOption Returnvalue = (ExtendedSelectOption)System.Activator.CreateInstance(GetType());
         Returnvalue.Assign(this);
 
         return Returnvalue;
