@@ -26,6 +26,16 @@ BEGIN
   END IF;
 END //
 
+-- The application with the ids that its edit form picks from lists
+CREATE PROCEDURE RetrieveApplicationForEdit(Id INT)
+BEGIN
+  SELECT A.Id, A.Active, A.ApplicationName, A.CustomerFacing, A.Description, A.Notes, S.SolutionName, A.SourceControl, A.SupportEndDate,
+         A.ApplicationGroupId, A.CPUArchitectureId, A.SolutionId,
+         (SELECT P.ProductSpecialistId FROM ApplicationProductSpecialist P WHERE P.ApplicationId = A.Id AND P.PrimaryContact LIMIT 1) AS PrimaryContact
+    FROM Application A LEFT JOIN Solution S ON S.Id = A.SolutionId
+   WHERE A.Id = Id;
+END //
+
 -- Refused while other applications depend on it
 CREATE PROCEDURE DeleteApplication(Id INT)
 BEGIN
@@ -168,6 +178,11 @@ BEGIN
   SELECT DISTINCT A.Id, A.ApplicationName FROM ApplicationDependency D JOIN Application Mine ON Mine.Id = D.ApplicationId
          JOIN Application A ON A.Id = D.DependsOnApplicationId
    WHERE Mine.SolutionId = Id AND NOT (A.SolutionId <=> Id) ORDER BY A.ApplicationName;
+END //
+
+CREATE PROCEDURE RetrieveSolutionForEdit(Id INT)
+BEGIN
+  CALL RetrieveSolution(Id);
 END //
 
 DELIMITER ;

@@ -197,6 +197,11 @@ BEGIN
    WHERE D.DatabaseServerInstanceId = Id GROUP BY X.DatabaseId;
 END //
 
+CREATE PROCEDURE RetrieveDatabaseInstanceForEdit(Id INT)
+BEGIN
+  CALL RetrieveDatabaseInstance(Id);
+END //
+
 -- Databases
 CREATE PROCEDURE CreateDatabase(DatabaseExists BOOLEAN, DatabaseName VARCHAR(200), InstanceTypeId INT, IsReplicated BOOLEAN, Notes TEXT, DatabaseServerInstanceId INT)
 BEGIN
@@ -276,6 +281,11 @@ BEGIN
   SELECT I.ServerId, I.Id, I.FixedIP, I.IPAddressV4, I.IPAddressV6 FROM IPAddress I JOIN Server S ON S.Id = I.ServerId WHERE S.VirtualizationHostId = Id ORDER BY I.Id;
   SELECT DISTINCT A.Id, A.ApplicationName FROM Application A JOIN ApplicationServer X ON X.ApplicationId = A.Id JOIN Server S ON S.Id = X.ServerId
    WHERE S.Id = Id OR S.VirtualizationHostId = Id ORDER BY A.ApplicationName;
+END //
+
+CREATE PROCEDURE RetrieveVirtualMachineHostForEdit(Id INT)
+BEGIN
+  CALL RetrieveVirtualMachineHost(Id);
 END //
 
 -- Web servers

@@ -61,6 +61,55 @@ namespace ApplicationCatalogue.Tests
 		}
 
 		[Fact]
+		public void RetrievesEachKindOfItemForEdit()
+		{
+			string name = Database.Unique("ledger"), solutionName = Database.Unique("solution");
+			int solutionId = AddSolution(solutionName);
+			int groupId = Database.Insert("INSERT INTO ApplicationGroup (GroupName) VALUES (@p0)", name);
+			int cpuId = Database.Insert("INSERT INTO CPUType (CPUArchitecture) VALUES (@p0)", name);
+			int contactId = Database.Insert("INSERT INTO Contact (ContactName) VALUES (@p0)", name);
+			AccessApplication access = new AccessApplication(Database.Access());
+			access.AddItem(new AddEditApplication
+			{
+				ApplicationName = name, Active = true, CustomerFacing = true, Description = "d", Notes = "n", SourceControl = "https://git.example/l.git",
+				SupportEndDate = new DateTime(2030, 5, 1), SolutionId = solutionId, ApplicationGroupId = groupId, CPUArchitectureId = cpuId, PrimaryContact = contactId
+			}, Session);
+			int id = Convert.ToInt32(Database.Scalar("SELECT Id FROM Application WHERE ApplicationName = @p0", name));
+
+			AddEditApplication edited = access.RetrieveItemForEdit(id);
+			Assert.Equal((id, name, true, true, "d", "n", "https://git.example/l.git", (DateTime?)new DateTime(2030, 5, 1), solutionName, solutionId, (int?)groupId, cpuId, contactId),
+				(edited.Id, edited.ApplicationName, edited.Active, edited.CustomerFacing, edited.Description, edited.Notes, edited.SourceControl, edited.SupportEndDate,
+				 edited.SolutionName, edited.SolutionId, edited.ApplicationGroupId, edited.CPUArchitectureId, edited.PrimaryContact));
+			edited.Notes = "changed";
+			edited.Active = false;
+			access.UpdateItem(edited, Session);
+			edited = access.RetrieveItemForEdit(id);
+			Assert.Equal(("changed", false, (int?)groupId, contactId), (edited.Notes, edited.Active, edited.ApplicationGroupId, edited.PrimaryContact));
+			Assert.Equal(0, access.RetrieveItemForEdit(-1).Id);
+
+			AddEditSolution solution = new AccessSolutions(Database.Access()).RetrieveItemForEdit(solutionId);
+			Assert.Equal((solutionName, "https://git.example/s.git", "n"), (solution.SolutionName, solution.SourceControl, solution.Notes));
+			Assert.Equal(name, new AccessApplicationContacts(Database.Access()).RetrieveItemForEdit(contactId).ContactName);
+			Assert.Equal(name, new AccessProductSpecialists(Database.Access()).RetrieveItemForEdit(contactId).ContactName);
+
+			int server = Database.Insert("INSERT INTO Server (ServerName, ServerRoleId) VALUES (@p0, 1)", name);
+			int instanceId = Database.Insert("INSERT INTO DatabaseServerInstance (ServerId, InstanceName, InstancePort) VALUES (@p0, 'MAIN', 1444)", server);
+			Database.Insert("INSERT INTO CatalogueDatabase (DatabaseServerInstanceId, DatabaseName) VALUES (@p0, 'Ledger')", instanceId);
+			AddEditDatabaseInstance instance = new AccessDatabaseInstances(Database.Access()).RetrieveItemForEdit(instanceId);
+			Assert.Equal(("MAIN", 1444, server, "Ledger"), (instance.InstanceName, instance.InstancePort, instance.ServerId, instance.Databases.Single().DatabaseName));
+
+			int software = Database.Insert("INSERT INTO VirtualizationSoftware (ProductName) VALUES (@p0)", name);
+			int hostId = Database.Insert("INSERT INTO Server (ServerName, ServerRoleId, InstanceTypeId, VirtualizationSoftwareId) VALUES (@p0, 9, 4, @p1)", name, software);
+			Database.Insert("INSERT INTO IPAddress (ServerId, IPAddressV4) VALUES (@p0, '10.6.0.1')", hostId);
+			int machine = Database.Insert("INSERT INTO Server (ServerName, ServerRoleId, VirtualizationHostId) VALUES ('vm-l', 10, @p0)", hostId);
+			Database.Scalar("INSERT INTO ApplicationServer VALUES (@p0, @p1)", id, machine);
+			VirtualMachineHost host = new AccessVirtualMachineHosts(Database.Access()).RetrieveItemForEdit(hostId);
+			Assert.Equal((name, name, InstanceType.Production, "10.6.0.1", "vm-l", id),
+				(host.ServerName, host.VirtualMachineSoftware, host.InstanceType, host.IPAddresses.Single().IPAddressV4, ((VirtualMachine)host.HostedMachines.Single()).MachineName,
+				 host.RelatedApplications.Single().Id));
+		}
+
+		[Fact]
 		public void ViewsAnApplicationWithAllItsParts()
 		{
 			int id = AddApplication(Database.Unique("app"));

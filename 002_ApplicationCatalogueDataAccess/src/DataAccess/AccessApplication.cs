@@ -155,6 +155,12 @@ namespace ApplicationCatalogue.DataAccess.DataAccess {
             return item;
         }
 
+        protected override AddEditApplication InternalRetrieveItemForEdit(int Id) {
+            AddEditApplication item = base.InternalRetrieveItemForEdit(Id);
+            item.PopulateProperties(ExecuteStoredProcedure(RetrieveItemForEditProcedureName, GetIdParameter(Id)).Tables[0]);
+            return item;
+        }
+
         public DataItems<ListApplicationExport> RetrieveItemsForExport() {
             DataSet Data = ExecuteStoredProcedure("RetrieveApplicationExportList");
             DataItems<ListApplicationExport> result = new DataItems<ListApplicationExport>();

@@ -51,6 +51,8 @@ namespace ApplicationCatalogue.DataAccess.DataAccess
             return applicationContact;
         }
 
+        protected override ApplicationContact InternalRetrieveItemForEdit(int Id) => RetrieveItem(Id);
+
         protected override void SetCustomPropertiesListItems(DataItems<ListApplicationContact> ListItems, DataSet Data)
         {
             // The base populates the list items first so that Id is set before the counts are

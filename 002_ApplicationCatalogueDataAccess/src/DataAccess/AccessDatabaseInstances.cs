@@ -58,6 +58,18 @@ namespace ApplicationCatalogue.DataAccess.DataAccess
 
             return dataItem;
         }
+
+        /// <summary>
+        /// Table 0 fills the instance and table 1 its databases.
+        /// </summary>
+        protected override AddEditDatabaseInstance InternalRetrieveItemForEdit(int Id)
+        {
+            var item = base.InternalRetrieveItemForEdit(Id);
+            var dataSet = ExecuteStoredProcedure(RetrieveItemForEditProcedureName, GetIdParameter(Id));
+            DataItemHelper.PopulateProperties(item, dataSet.Tables[0]);
+            DataItemsHelper.PopulateItems(item.Databases, dataSet.Tables[1]);
+            return item;
+        }
         
         #endregion
     }

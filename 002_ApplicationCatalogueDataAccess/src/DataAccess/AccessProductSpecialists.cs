@@ -81,6 +81,8 @@ namespace ApplicationCatalogue.DataAccess.DataAccess
 
         #region Protected Methods
 
+        protected override ProductSpecialist InternalRetrieveItemForEdit(int Id) => RetrieveItem(Id);
+
         /// <summary>
         /// Method to set the contact counts and deletion flag of the list items.
         /// </summary>

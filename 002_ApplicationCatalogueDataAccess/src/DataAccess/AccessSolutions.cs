@@ -10,7 +10,7 @@ using ApplicationCatalogue.DataAccess.DataAccess.Base.Generics;
 namespace ApplicationCatalogue.DataAccess.DataAccess
 {
  /// <summary>
- /// Solutions use the generic list and edit handling. Only the display retrieval is custom.
+ /// Solutions use the generic list and edit handling. Only the display and edit retrievals are custom.
  /// </summary>
  public class AccessSolutions : BaseDataAccess<AddEditSolution, ListSolution, DisplaySolution, AddEditSolution>
  {
@@ -31,6 +31,12 @@ namespace ApplicationCatalogue.DataAccess.DataAccess
    DataItemsHelper.PopulateItems(display.ProjectsThatThisProjectsDependsOn, ds.Tables[3]);
 
    return display;
+  }
+
+  protected override AddEditSolution InternalRetrieveItemForEdit(int Id) {
+   var item = base.InternalRetrieveItemForEdit(Id);
+   DataItemHelper.PopulateProperties(item, ExecuteStoredProcedure(RetrieveItemForEditProcedureName, GetIdParameter(Id)).Tables[0]);
+   return item;
   }
  }
 }

@@ -60,5 +60,21 @@ namespace ApplicationCatalogue.DataAccess.DataAccess
 
    return display;
   }
+
+  /// <summary>
+  /// Reads the same result sets as RetrieveItem: the host, its IP addresses, its hosted machines
+  /// and, in the last table, related applications.
+  /// </summary>
+  protected override VirtualMachineHost InternalRetrieveItemForEdit(int Id) {
+   var item = base.InternalRetrieveItemForEdit(Id);
+   var ds = ExecuteStoredProcedure(RetrieveItemForEditProcedureName, GetIdParameter(Id));
+
+   DataItemHelper.PopulateProperties(item, ds.Tables[0]);
+   DataItemsHelper.PopulateItems(item.IPAddresses, ds.Tables[1]);
+   DataItemsHelper.PopulateItems(item.HostedMachines, ds.Tables[2]);
+   DataItemsHelper.PopulateItems(item.RelatedApplications, ds.Tables[ds.Tables.Count - 1]);
+
+   return item;
+  }
  }
 }
