@@ -74,6 +74,8 @@ namespace ApplicationCatalogue.Tests
 				Assert.StartsWith("<table ", html);
 				Assert.Equal(3, Regex.Matches(html, "<tr>").Count);
 				Assert.True(html.Contains("&lt;2&gt;") || html.Contains("<2>"), $"{factory.Name}: {html}");
+				if (new[] { "AssociatedApplications", "Databases", "ReferenceTableThirdPartyDependencies" }.Contains(factory.Name))
+					Assert.DoesNotContain("<2>", html);
 			}
 		}
 
@@ -148,6 +150,9 @@ namespace ApplicationCatalogue.Tests
 			AddButton modal = new LookupAddItem { Caption = "Add Language", ModalId = "mdlAdd", TogglesModal = true };
 			Assert.Contains("data-bs-toggle=\"modal\" data-bs-target=\"#mdlAdd\"", modal.ToString());
 			Assert.Equal("", new ActivateButton("Apps") { Visible = false }.ToString());
+			Assert.Contains("href=\"/Apps/Activate/5\"", new ActivateButton(5, "Apps").ToString());
+			Assert.Contains("href=\"/Apps/Deactivate/5\"", new DeactivateButton(5, "Apps").ToString());
+			Assert.Contains("href=\"/Reference/Edit/Languages/2\"", new EditButton(2, "Reference") { AddRouteParametersAfterVerb = true, RouteParameters = { "Languages" } }.ToString());
 
 			DeleteButton enabled = new DeleteButton("Apps") { Disabled = true };
 			enabled.ToString();

@@ -90,7 +90,7 @@ namespace ApplicationCatalogue.UI.Tables.Models.Base
     private string BuildParameters()
     {
       string Params = string.Join<object>( "/", RouteParameters );
-      if( !string.IsNullOrWhiteSpace( Params ) && !AddRouteParametersAfterVerb )
+      if( !string.IsNullOrWhiteSpace( Params ) && ( !AddRouteParametersAfterVerb || ItemId > 0 ) )
         Params += "/";
       return Params;
     }

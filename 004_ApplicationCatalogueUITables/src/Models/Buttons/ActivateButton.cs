@@ -24,11 +24,7 @@ namespace ApplicationCatalogue.UI.Tables.Models.Buttons
             this.Action = Action;
             this.Controller = Controller;
         }
-        /// <summary>
-        /// The default action here is "Edit", not "Activate", so callers wanting activation must
-        /// pass the action explicitly.
-        /// </summary>
-        public ActivateButton(int ItemId, string Controller, string Action = "Edit") : this(Controller, Action) 
+        public ActivateButton(int ItemId, string Controller, string Action = "Activate") : this(Controller, Action) 
         {
             this.ItemId = ItemId;
         }

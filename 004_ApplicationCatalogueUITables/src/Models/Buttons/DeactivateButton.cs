@@ -20,11 +20,7 @@ namespace ApplicationCatalogue.UI.Tables.Models.Buttons
             this.Action = Action;
             this.Controller = Controller;
         }
-        /// <summary>
-        /// The default action here is "Edit", not "Deactivate", so callers wanting deactivation
-        /// must pass the action explicitly.
-        /// </summary>
-        public DeactivateButton(int ItemId, string Controller, string Action = "Edit") : this(Controller, Action) 
+        public DeactivateButton(int ItemId, string Controller, string Action = "Deactivate") : this(Controller, Action) 
         {
             this.ItemId = ItemId;
         }

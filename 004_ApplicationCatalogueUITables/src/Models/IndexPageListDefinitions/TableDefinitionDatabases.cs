@@ -1,3 +1,4 @@
+using System.Net;
 using ApplicationCatalogue.Models.Data.Base;
 using ApplicationCatalogue.Models.Lists;
 using ApplicationCatalogue.UI.Tables.Models.Base;
@@ -12,7 +13,7 @@ public class TableDefinitionDatabases : BaseTableDefinition<ListDatabase>
     #region Constructors
     public TableDefinitionDatabases(IDataItems<ListDatabase> DataItems) : base(DataItems)
     {
-        AddColumn("Database Name", I => I.DatabaseName);
+        AddColumn("Database Name", I => WebUtility.HtmlEncode(I.DatabaseName));
         AddInstanceTypeColumn();
         AddColumn("Replicated?", I => I.IsReplicated.GetDisplayValueAsString());
         AddColumn("Number of Applications Using this Database", I => I.UsageCount.ToString("#,##0"));

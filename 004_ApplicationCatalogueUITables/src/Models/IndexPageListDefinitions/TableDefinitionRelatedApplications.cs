@@ -1,3 +1,4 @@
+using System.Net;
 using ApplicationCatalogue.Models.Display;
 using ApplicationCatalogue.UI.Tables.Models.Base;
 using Data.Access.Interfaces;
@@ -8,7 +9,7 @@ public class TableDefinitionRelatedApplications : BaseTableDefinition<RelatedApp
 {
     public TableDefinitionRelatedApplications(IDataItems<RelatedApplication> DataItems) : base(DataItems)
     {
-        AddColumn("Application", I => I.ApplicationName);
+        AddColumn("Application", I => WebUtility.HtmlEncode(I.ApplicationName));
 
         var ButtonCol = AddEditViewDeleteColumn("Application", false);
         ButtonCol.EditButton.Visible = false;

@@ -1,3 +1,4 @@
+using System.Net;
 using ApplicationCatalogue.Models.Enumerations;
 using ApplicationCatalogue.Models.ReferenceTables;
 using ApplicationCatalogue.UI.Tables.Models.Base;
@@ -10,7 +11,7 @@ public class ReferenceTableDefinitionReferenceTableThirdPartyDependencies : Base
     #region Constructors
     public ReferenceTableDefinitionReferenceTableThirdPartyDependencies(IDataItems<ReferenceTableThirdPartyDependency> DataItems) : base(DataItems)
     {
-        AddColumn("Dependency", T => T.DependencyName);
+        AddColumn("Dependency", T => WebUtility.HtmlEncode(T.DependencyName));
         AddColumn(UsageCountTitle, T => T.UsageCount.ToString());
         AddButtonColumn(ReferenceTable.ThirdPartyDependency, true);
     }
