@@ -63,7 +63,7 @@ namespace ApplicationCatalogue.Tests
 			string name = Database.Unique("server");
 			int id = Database.Insert("INSERT INTO Server (ServerName, ServerRoleId) VALUES (@p0, 1)", name);
 			Assert.Equal(name, new UtilityDataAccess(Database.Access()).RetrieveServerName(id));
-			Assert.Throws<IndexOutOfRangeException>(() => new UtilityDataAccess(Database.Access()).RetrieveServerName(-1));
+			Assert.Null(new UtilityDataAccess(Database.Access()).RetrieveServerName(-1));
 		}
 	}
 }

@@ -22,8 +22,8 @@ namespace ApplicationCatalogue.DataAccess.DataAccess
   public string RetrieveServerName(int Id) {
    var ds = ExecuteStoredProcedure("Utilities.RetrieveServerName", GetIdParameter(Id));
 
-   // An unknown id returns no rows, so Rows[0] throws instead of returning null.
-   return ds.Tables[0].Rows[0].Field<string>("ServerName");
+   // An unknown id returns no rows, and so null.
+   return ds.Tables[0].Rows.Count == 0 ? null : ds.Tables[0].Rows[0].Field<string>("ServerName");
   }
  }
 }
