@@ -12,6 +12,7 @@ using System;
 using System.Collections;
 using System.Linq;
 using System.Reflection;
+using System.Web.Mvc;
 using Xunit;
 
 namespace ApplicationCatalogue.Tests
@@ -31,6 +32,8 @@ namespace ApplicationCatalogue.Tests
 				if (saveType == null)
 					continue;
 				BaseSaveReferenceTable value = (BaseSaveReferenceTable)Activator.CreateInstance(saveType);
+				if (saveType.GetProperty("Notes") != null)
+					Assert.False(ModelMetadataProviders.Current.GetMetadataForProperty(null, saveType, "Notes").RequestValidationEnabled, saveType.Name);
 				string name = Database.Unique("v");
 				foreach (PropertyInfo text in saveType.GetProperties().Where(P => P.PropertyType == typeof(string)))
 					text.SetValue(value, name);

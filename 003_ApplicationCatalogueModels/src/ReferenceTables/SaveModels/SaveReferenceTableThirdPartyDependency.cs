@@ -1,6 +1,7 @@
 using ApplicationCatalogue.Models.Data.Base;
 using ApplicationCatalogue.Models.Interfaces.ReferenceTables;
 using System;
+using System.Web.Mvc;
 
 namespace ApplicationCatalogue.Models.ReferenceTables.SaveModels
 {
@@ -20,6 +21,7 @@ namespace ApplicationCatalogue.Models.ReferenceTables.SaveModels
         /// Gets or sets the notes.
         /// </summary>
         /// <value>The notes.</value>
+        [AllowHtml]
         public string Notes { get; set; }
 
         /// <summary>
