@@ -106,12 +106,12 @@ namespace ApplicationCatalogue.DataAccess.DataAccess {
         public override DisplayApplication RetrieveItem(params IParameter[] Parameters) {
             DataSet Data = ExecuteStoredProcedure(RetrieveItemProcedureName, Parameters);
             DisplayApplication item = new DisplayApplication();
-            item.PopulateProperties(Data.Tables[0]);
-            item.Contacts.PopulateItems(Data.Tables[1]);
+            item.PopulateProperties(Data.Tables[TableIdApplicationDetails]);
+            item.Contacts.PopulateItems(Data.Tables[TableIdProductSpecialists]);
             // Each instance type gets its own server list; a null list means that type has nothing
             // to show and is skipped.
             foreach (InstanceType instanceType in Enum.GetValues(typeof(InstanceType))) {
-                IDataItems<ListApplicationServer> serverList = item.PopulateServerList(instanceType, Data.Tables[2].AsEnumerable().Where(R => R.Field<InstanceType>(FieldInstanceType) == instanceType));
+                IDataItems<ListApplicationServer> serverList = item.PopulateServerList(instanceType, Data.Tables[TableIdApplicationServers].AsEnumerable().Where(R => R.Field<InstanceType>(FieldInstanceType) == instanceType));
                 if(serverList is null) continue;
 
                 foreach (ListApplicationServer server in serverList) {

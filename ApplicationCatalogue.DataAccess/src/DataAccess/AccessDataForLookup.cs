@@ -71,7 +71,7 @@ namespace ApplicationCatalogue.DataAccess.DataAccess {
    foreach (DataRow row in Data.Tables[0].Rows) {
     // Options are matched to rows by the integer "Id" column, so every row must have a non-null
     // Id.
-    var extendedSelectOption = (ExtendedSelectOption)ListItems.FirstOrDefault(E => E.Id == row.Field<int>("Id"));
+    var extendedSelectOption = ListItems.FirstOrDefault(E => E.Id == row.Field<int>("Id"));
 
     // A row with no matching option is logged and skipped rather than treated as an error.
     if (extendedSelectOption == null) {

@@ -11,6 +11,7 @@ using ApplicationCatalogue.Models.Display.DatabaseServer;
 using ApplicationCatalogue.Models.Enumerations;
 using ApplicationCatalogue.Models.Interfaces;
 using ApplicationCatalogue.Models.Lists;
+using ApplicationCatalogue.Models.Utilities;
 using Data.Access.Factory;
 using Data.Access.Helpers;
 using Data.Access.Interfaces;
@@ -53,7 +54,7 @@ namespace ApplicationCatalogue.DataAccess.DataAccess
                 ipAddress = ipAddress + "\\" + ConnectionInformation.Instance;
             // The port is appended only when it differs from 1433. For example, port 1434 gives
             // "server\inst:1434".
-            if (ConnectionInformation.Port != 1433)
+            if (ConnectionInformation.Port != DataModelsLibraryGlobalUtilities.DefaultSQLServerPort)
                 ipAddress += string.Format(":{0}", ConnectionInformation.Port);
 
             string versionInformation;
@@ -148,9 +149,9 @@ namespace ApplicationCatalogue.DataAccess.DataAccess
 
             var dataSet = ExecuteStoredProcedure(RetrieveItemForEditProcedureName, GetIdParameter(Id));
 
-            DataItemHelper.PopulateProperties(item, dataSet.Tables[0]);
-            DataItemsHelper.PopulateItems(item.IPAddresses, dataSet.Tables[1]);
-            DataItemsHelper.PopulateItems(item.RelatedApplications, dataSet.Tables[2]);
+            DataItemHelper.PopulateProperties(item, dataSet.Tables[TableServerDetails]);
+            DataItemsHelper.PopulateItems(item.IPAddresses, dataSet.Tables[TableServerIPDetails]);
+            DataItemsHelper.PopulateItems(item.RelatedApplications, dataSet.Tables[TableRelatedApplications]);
 
             return item;
         }
@@ -167,8 +168,8 @@ namespace ApplicationCatalogue.DataAccess.DataAccess
             var displayDatabaseServer = new DisplayDatabaseServer();
 
             // This reads row 0 directly, so an empty first table throws.
-            DataItemHelper.PopulateProperties(displayDatabaseServer, dataSet.Tables[0].Rows[0]);
-            DataItemsHelper.PopulateItems(displayDatabaseServer.IPAddresses, dataSet.Tables[1]);
+            DataItemHelper.PopulateProperties(displayDatabaseServer, dataSet.Tables[TableServerDetails].Rows[0]);
+            DataItemsHelper.PopulateItems(displayDatabaseServer.IPAddresses, dataSet.Tables[TableServerIPDetails]);
             DataItemsHelper.PopulateItems(displayDatabaseServer.Instances, dataSet.Tables[2]);
 
             foreach (var instance in displayDatabaseServer.Instances)

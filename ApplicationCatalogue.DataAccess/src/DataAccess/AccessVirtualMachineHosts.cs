@@ -44,8 +44,8 @@ namespace ApplicationCatalogue.DataAccess.DataAccess
    var ds = ExecuteStoredProcedure(RetrieveItemProcedureName, Parameters);
    var display = new DisplayVirtualMachineHost();
 
-   DataItemHelper.PopulateProperties(display, ds.Tables[0]);
-   DataItemsHelper.PopulateItems(display.IPAddresses, ds.Tables[1]);
+   DataItemHelper.PopulateProperties(display, ds.Tables[TableServerDetails]);
+   DataItemsHelper.PopulateItems(display.IPAddresses, ds.Tables[TableServerIPDetails]);
    DataItemsHelper.PopulateItems(display.HostedMachines, ds.Tables[2]);
 
    // Each hosted machine is cast to VirtualMachine, so any other item type throws here. Each
@@ -55,8 +55,7 @@ namespace ApplicationCatalogue.DataAccess.DataAccess
    }
 
    // Related applications are taken from the last table, whatever the total table count is.
-   var I = ds.Tables.Count - 1;
-   DataItemsHelper.PopulateItems(display.RelatedApplications, ds.Tables[I]);
+   DataItemsHelper.PopulateItems(display.RelatedApplications, ds.Tables[ds.Tables.Count - 1]);
 
    return display;
   }
@@ -69,8 +68,8 @@ namespace ApplicationCatalogue.DataAccess.DataAccess
    var item = base.InternalRetrieveItemForEdit(Id);
    var ds = ExecuteStoredProcedure(RetrieveItemForEditProcedureName, GetIdParameter(Id));
 
-   DataItemHelper.PopulateProperties(item, ds.Tables[0]);
-   DataItemsHelper.PopulateItems(item.IPAddresses, ds.Tables[1]);
+   DataItemHelper.PopulateProperties(item, ds.Tables[TableServerDetails]);
+   DataItemsHelper.PopulateItems(item.IPAddresses, ds.Tables[TableServerIPDetails]);
    DataItemsHelper.PopulateItems(item.HostedMachines, ds.Tables[2]);
    DataItemsHelper.PopulateItems(item.RelatedApplications, ds.Tables[ds.Tables.Count - 1]);
 

@@ -27,7 +27,7 @@ namespace ApplicationCatalogue.DataAccess.DataAccess
    var ds = ExecuteStoredProcedure(RetrieveItemProcedureName, GetIdParameter(Id));
 
    // The server's own fields overwrite whatever the base edit retrieval put on the item.
-   DataItemHelper.PopulateProperties(Server, ds.Tables[0]);
+   DataItemHelper.PopulateProperties(Server, ds.Tables[TableServerDetails]);
    PopulateWebSiteDetails(Server.WebSites, ds);
 
    return Server;
@@ -40,16 +40,16 @@ namespace ApplicationCatalogue.DataAccess.DataAccess
   /// <param name="Data"></param>
   private void PopulateWebSiteDetails(DataItems<IWebSite> WebSites, DataSet Data) {
    // get all Web Sites that have no parent;
-   DataItemsHelper.PopulateItems(WebSites, Data.Tables[3], R => R[FieldParentSiteId] == System.DBNull.Value);
+   DataItemsHelper.PopulateItems(WebSites, Data.Tables[TableWebsites], R => R[FieldParentSiteId] == System.DBNull.Value);
 
    // get child IChildVirtualDirectoryOrApplications, will add to related web site below...
-   var Children = Data.Tables[3].AsEnumerable().Where(R => R[FieldParentSiteId] != System.DBNull.Value);
+   var Children = Data.Tables[TableWebsites].AsEnumerable().Where(R => R[FieldParentSiteId] != System.DBNull.Value);
 
    // Only top-level sites, those with a null parent id, are walked. Nested directories and
    // applications hang beneath them.
    foreach (var webSite in WebSites) {
     // get bindings
-    DataItemsHelper.PopulateItems(webSite.Bindings, Data.Tables[4], R => R.Field<int>(FieldWebSiteId) == webSite.Id);
+    DataItemsHelper.PopulateItems(webSite.Bindings, Data.Tables[TableWebsiteBindings], R => R.Field<int>(FieldWebSiteId) == webSite.Id);
 
     // exit if no children...
     if (!Children.Any(R => R.Field<int>(FieldParentSiteId) == webSite.Id)) continue;
@@ -81,9 +81,9 @@ namespace ApplicationCatalogue.DataAccess.DataAccess
    var ds = ExecuteStoredProcedure(RetrieveItemProcedureName, Parameters);
    var display = new DisplayWebServer();
 
-   DataItemHelper.PopulateProperties(display, ds.Tables[0]);
-   DataItemsHelper.PopulateItems(display.IPAddresses, ds.Tables[1]);
-   DataItemsHelper.PopulateItems(display.RelatedApplications, ds.Tables[2]);
+   DataItemHelper.PopulateProperties(display, ds.Tables[TableServerDetails]);
+   DataItemsHelper.PopulateItems(display.IPAddresses, ds.Tables[TableServerIPDetails]);
+   DataItemsHelper.PopulateItems(display.RelatedApplications, ds.Tables[TableRelatedApplications]);
 
    PopulateWebSiteDetails(display.WebSites, ds);
 

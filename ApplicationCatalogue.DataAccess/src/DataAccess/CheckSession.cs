@@ -45,9 +45,7 @@ namespace ApplicationCatalogue.DataAccess.DataAccess
   /// A string that does not parse as a Guid is invalid and never reaches the database.
   /// </summary>
   public bool SessionValid(string SessionId) {
-   var SessionIdAsGuid = Guid.TryParse(SessionId, out var SessionGuid);
-
-   return SessionIdAsGuid ? SessionValid(SessionGuid) : false;
+   return Guid.TryParse(SessionId, out var SessionGuid) && SessionValid(SessionGuid);
   }
  }
 }

@@ -27,9 +27,9 @@ namespace ApplicationCatalogue.DataAccess.DataAccess
 
    if (ds.Tables[0].Rows.Count == 0) return null;
 
-   ILogUserIn UserDetails = new LogUserIn();
+   var UserDetails = new LogUserIn();
 
-   DataItemHelper.PopulateProperties((LogUserIn)UserDetails, ds.Tables[0].Rows[0]);
+   DataItemHelper.PopulateProperties(UserDetails, ds.Tables[0].Rows[0]);
 
    return UserDetails;
   }

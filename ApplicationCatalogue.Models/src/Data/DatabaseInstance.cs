@@ -1,5 +1,6 @@
 using ApplicationCatalogue.Models.Data.Base;
 using ApplicationCatalogue.Models.Interfaces;
+using ApplicationCatalogue.Models.Utilities;
 using Data.Access.Interfaces;
 using Data.Access.Models;
 using System.Web.Mvc;
@@ -14,7 +15,7 @@ namespace ApplicationCatalogue.Models.Data
 	{
 		public string InstanceName { get; set; } = "[Default]";
 		public IDataItems<IDatabase> Databases { get; } = new DataItems<IDatabase>(typeof(Lists.ListDatabase));
-		public int InstancePort { get; set; } = 1433;
+		public int InstancePort { get; set; } = DataModelsLibraryGlobalUtilities.DefaultSQLServerPort;
 		[AllowHtml]public string Version { get; set; }
 	}
 }

@@ -44,6 +44,11 @@ namespace ApplicationCatalogue.DataAccess.DataAccess.Base
 		protected const string ParameterSessionId = "@SessionId";
 
 		/// <summary>
+		///     The column name for the ID column in the database
+		/// </summary>
+		protected const string FieldId = "Id";
+
+		/// <summary>
 		///     The name of the Error Code field
 		/// </summary>
 		protected const string FieldNameErrorCode = "Id";
@@ -236,11 +241,11 @@ namespace ApplicationCatalogue.DataAccess.DataAccess.Base
 			var parameters =
 				from P in props.Where(P => P.PropertyType != typeof(List<int>))
 											 .Where(Filter)
-											 .Where(P => string.Compare(P.Name, FieldNameErrorCode, StringComparison.InvariantCultureIgnoreCase) != 0 | IncludeId)
+											 .Where(P => string.Compare(P.Name, FieldId, StringComparison.InvariantCultureIgnoreCase) != 0 | IncludeId)
 				let alternative = P.GetCustomAttribute<AlternativeFieldNameAttribute>()
 				select new Parameter(alternative != null && alternative.AlternativeFieldNames.Length == 1
 					                     ? $"@{alternative.AlternativeFieldNames[0]}"
-					                     : $"@{P.Name switch{var _ when P.PropertyType.IsEnum && !Regex.IsMatch(P.Name, "Id$") => $"{P.Name}{FieldNameErrorCode}", _ => P.Name}}",
+					                     : $"@{P.Name switch{var _ when P.PropertyType.IsEnum && !Regex.IsMatch(P.Name, "Id$") => $"{P.Name}{FieldId}", _ => P.Name}}",
 				                                            P.GetValue(Item));
 			// The session is sent for an item whose type implements IRequireSession.
 			if (typeof(IRequireSession).IsAssignableFrom(Item.GetType()))
@@ -293,7 +298,7 @@ namespace ApplicationCatalogue.DataAccess.DataAccess.Base
 		{
 			DataTable retVal = new()
 			{
-				Columns = { new DataColumn(FieldNameErrorCode, typeof(int)) }
+				Columns = { new DataColumn(FieldId, typeof(int)) }
 			};
 			if (IdList == null)
 				return retVal;
@@ -301,7 +306,7 @@ namespace ApplicationCatalogue.DataAccess.DataAccess.Base
 			foreach (int Id in IdList)
 			{
 				DataRow row = retVal.NewRow();
-				row[FieldNameErrorCode] = Id;
+				row[FieldId] = Id;
 				retVal.Rows.Add(row);
 			}
 
@@ -312,8 +317,7 @@ namespace ApplicationCatalogue.DataAccess.DataAccess.Base
 		                                       [CallerMemberName] string MemberName = "", [CallerFilePath] string SourcePath = "",
 		                                       [CallerLineNumber] int SourceLineNumber = 0)
 		{
-			string memberName = $"{ErrorMessage}, MemberName: {MemberName}, SourcePath: {SourcePath}, SourceLineNumber: {SourceLineNumber}";
-			Logger.Error(E, memberName);
+			Logger.Error(E, $"{ErrorMessage}, MemberName: {MemberName}, SourcePath: {SourcePath}, SourceLineNumber: {SourceLineNumber}");
 		}
 
 		protected void LogObject(IDataItem DataItem)

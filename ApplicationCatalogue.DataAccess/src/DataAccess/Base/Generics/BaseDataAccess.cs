@@ -67,11 +67,6 @@ namespace ApplicationCatalogue.DataAccess.DataAccess.Base.Generics
 		protected string UpdateProcedureName;
 
 		/// <summary>
-		///     The column name for the ID column in the database
-		/// </summary>
-		protected const string FieldId = "Id";
-
-		/// <summary>
 		///     The column name for the instance type ID column in the database
 		/// </summary>
 		protected const string FieldInstanceType = "InstanceTypeId";
@@ -153,7 +148,7 @@ namespace ApplicationCatalogue.DataAccess.DataAccess.Base.Generics
 				var data = ExecuteStoredProcedure(DeleteProcedureName, GetIdParameter(Id));
 				// Unlike GetActionResponse, only the error code and its text are read here. Any
 				// failure is logged and turned into InternalServerError instead of being rethrown.
-				result.ErrorCode = data.Tables[0].Rows[0].Field<ErrorCode>(FieldId);
+				result.ErrorCode = data.Tables[0].Rows[0].Field<ErrorCode>(FieldNameErrorCode);
 				result.ErrorCodeText = data.Tables[0].Rows[0].Field<string>(FieldNameErrorText);
 			}
 			catch (Exception X)
