@@ -28,7 +28,7 @@ namespace MVCApiFilters
             var FilterId = (FiltersToRegister)Enum.Parse(EnumType, TypeName);
 
             if (FlagSet(Value, FilterId))
-                Filters.Add((TFilter)Activator.CreateInstance(Type));
+                Filters.Add(Activator.CreateInstance(Type));
         }
 
         /// <summary>

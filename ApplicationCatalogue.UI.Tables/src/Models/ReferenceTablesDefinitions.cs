@@ -63,9 +63,7 @@ namespace ApplicationCatalogue.UI.Tables.Models.ReferenceTableDefinitions
         {
             AddColumn("Group Name", T => WebUtility.HtmlEncode(T.GroupName));
             AddColumn("Description", T => WebUtility.HtmlEncode(T.GroupDescription));
-            // UsageCount is read through BaseListItem. Every item in the list must derive from it,
-            // or the cast throws InvalidCastException when the cell is rendered.
-            AddColumn("Number of Applications in Group", T => ((BaseListItem)T).UsageCount.ToString());
+            AddColumn("Number of Applications in Group", T => T.UsageCount.ToString());
             AddButtonColumn(ApplicationCatalogue.Models.Enumerations.ReferenceTable.ApplicationGroup, true);
         }
     }
@@ -75,7 +73,7 @@ namespace ApplicationCatalogue.UI.Tables.Models.ReferenceTableDefinitions
         public ReferenceTableDefinitionReferenceTableCloudProvider(IDataItems<ApplicationCatalogue.Models.ReferenceTables.ReferenceTableCloudProvider> DataItems) : base(DataItems)
         {
             AddColumn("Cloud Provider", T => WebUtility.HtmlEncode(T.ProviderName));
-            AddColumn("Usage", T => ((BaseListItem)T).UsageCount.ToString());
+            AddColumn("Usage", T => T.UsageCount.ToString());
             AddButtonColumn(ApplicationCatalogue.Models.Enumerations.ReferenceTable.CloudProvider, true);
         }
     }
@@ -85,7 +83,7 @@ namespace ApplicationCatalogue.UI.Tables.Models.ReferenceTableDefinitions
         public ReferenceTableDefinitionReferenceTableCPUType(IDataItems<ApplicationCatalogue.Models.ReferenceTables.ReferenceTableCPUType> DataItems) : base(DataItems)
         {
             AddColumn("CPU Architecture", T => WebUtility.HtmlEncode(T.CPUArchitecture));
-            AddColumn("Usage", T => ((BaseListItem)T).UsageCount.ToString());
+            AddColumn("Usage", T => T.UsageCount.ToString());
             AddButtonColumn(ApplicationCatalogue.Models.Enumerations.ReferenceTable.CPUType, true);
         }
     }
@@ -98,7 +96,7 @@ namespace ApplicationCatalogue.UI.Tables.Models.ReferenceTableDefinitions
             // The date and its display class are formatted together, so the cell styling follows
             // the item's DisplayClass.
             AddColumn("End of support (if known)", T => GetDateDisplayWithStyle(T.EndOfSupport, T.DisplayClass));
-            AddColumn(UsageCountTitle, T => ((BaseListItem)T).UsageCount.ToString());
+            AddColumn(UsageCountTitle, T => T.UsageCount.ToString());
             // Unlike the other reference tables, this one passes false as the second argument of
             // AddButtonColumn.
             AddButtonColumn(ApplicationCatalogue.Models.Enumerations.ReferenceTable.DotNetFramework, false);
@@ -112,17 +110,15 @@ namespace ApplicationCatalogue.UI.Tables.Models.ReferenceTableDefinitions
             // This cell combines an icon with the encoded name. Only the name is encoded, because
             // the icon is markup.
             AddColumn("Instance Type", T => {
-                var Result = "";
                 // The row Id is cast straight to the InstanceType enum, so reference row ids must
                 // match the enum values for the right icon style. An Id with no matching member
                 // still casts, but it is not a named value.
-                var InstanceType = (ApplicationCatalogue.Models.Enumerations.InstanceType)((BaseCloneable)T).Id;
+                var InstanceType = (ApplicationCatalogue.Models.Enumerations.InstanceType)T.Id;
                 // The style string from EnumHelper goes into the class attribute unencoded.
-                Result = "<i class=\"" + EnumHelper.GetDisplayStyle(InstanceType) + " me-1\"></i>";
-                return Result + WebUtility.HtmlEncode(T.InstanceType);
+                return "<i class=\"" + EnumHelper.GetDisplayStyle(InstanceType) + " me-1\"></i>" + WebUtility.HtmlEncode(T.InstanceType);
             });
 
-            AddColumn("Count", T => ((BaseListItem)T).UsageCount.ToString());
+            AddColumn("Count", T => T.UsageCount.ToString());
             AddButtonColumn(ApplicationCatalogue.Models.Enumerations.ReferenceTable.InstanceType, true);
         }
     }
@@ -135,7 +131,7 @@ namespace ApplicationCatalogue.UI.Tables.Models.ReferenceTableDefinitions
             AddColumn("Version", R => WebUtility.HtmlEncode(R.Version));
             // Thousands are grouped in the current culture, for example 1234 shows as "1,234"
             // where the separator is a comma. Other tables show plain digits.
-            AddColumn("Used by", R => ((BaseListItem)R).UsageCount.ToString("#,##0"));
+            AddColumn("Used by", R => R.UsageCount.ToString("#,##0"));
             AddButtonColumn(ApplicationCatalogue.Models.Enumerations.ReferenceTable.Languages, true);
         }
     }
@@ -145,7 +141,7 @@ namespace ApplicationCatalogue.UI.Tables.Models.ReferenceTableDefinitions
         public ReferenceTableDefinitionReferenceTableMessageQueueProvider(IDataItems<ApplicationCatalogue.Models.ReferenceTables.ReferenceTableMessageQueueProvider> DataItems) : base(DataItems)
         {
             AddColumn("Message Queue Provider", T => WebUtility.HtmlEncode(T.ProviderName));
-            AddColumn(UsageCountTitle, T => ((BaseListItem)T).UsageCount.ToString());
+            AddColumn(UsageCountTitle, T => T.UsageCount.ToString());
             AddButtonColumn(ApplicationCatalogue.Models.Enumerations.ReferenceTable.MessageQueueProvider, true);
         }
     }
@@ -156,7 +152,7 @@ namespace ApplicationCatalogue.UI.Tables.Models.ReferenceTableDefinitions
         public ReferenceTableDefinitionReferenceTableOperatingSystem(IDataItems<ApplicationCatalogue.Models.ReferenceTables.ReferenceTableOperatingSystem> DataItems) : base(DataItems)
         {
             AddColumn("Operating System", T => WebUtility.HtmlEncode(T.OperatingSystem));
-            AddColumn(UsageCountTitle, T => ((BaseListItem)T).UsageCount.ToString());
+            AddColumn(UsageCountTitle, T => T.UsageCount.ToString());
             AddButtonColumn(ApplicationCatalogue.Models.Enumerations.ReferenceTable.OperatingSystem, true);
         }
     }
@@ -166,7 +162,7 @@ namespace ApplicationCatalogue.UI.Tables.Models.ReferenceTableDefinitions
         public ReferenceTableDefinitionReferenceTableServerlessProvider(IDataItems<ApplicationCatalogue.Models.ReferenceTables.ReferenceTableServerlessProvider> DataItems) : base(DataItems)
         {
             AddColumn("Serverless Provider", T => WebUtility.HtmlEncode(T.ProviderName));
-            AddColumn(UsageCountTitle, T => ((BaseListItem)T).UsageCount.ToString());
+            AddColumn(UsageCountTitle, T => T.UsageCount.ToString());
             AddButtonColumn(ApplicationCatalogue.Models.Enumerations.ReferenceTable.ServerlessProvider, true);
         }
     }
@@ -176,7 +172,7 @@ namespace ApplicationCatalogue.UI.Tables.Models.ReferenceTableDefinitions
         public ReferenceTableDefinitionReferenceTableServerRole(IDataItems<ApplicationCatalogue.Models.ReferenceTables.ReferenceTableServerRole> DataItems) : base(DataItems)
         {
             AddColumn("Server Role", T => WebUtility.HtmlEncode(T.RoleName));
-            AddColumn(UsageCountTitle, T => ((BaseListItem)T).UsageCount.ToString());
+            AddColumn(UsageCountTitle, T => T.UsageCount.ToString());
             AddButtonColumn(ApplicationCatalogue.Models.Enumerations.ReferenceTable.ServerRole, true);
         }
     }
@@ -192,7 +188,7 @@ namespace ApplicationCatalogue.UI.Tables.Models.ReferenceTableDefinitions
             // Like the .NET support date, the expiry date is shown with the item's DisplayClass
             // styling.
             AddColumn("License Expiry", R => GetDateDisplayWithStyle(R.LicenseExpiry, R.DisplayClass));
-            AddColumn(UsageCountTitle, T => ((BaseListItem)T).UsageCount.ToString());
+            AddColumn(UsageCountTitle, T => T.UsageCount.ToString());
             AddButtonColumn(ApplicationCatalogue.Models.Enumerations.ReferenceTable.VirtualizationSoftware, true);
         }
     }

@@ -130,14 +130,14 @@ namespace ApplicationCatalogue.UI.Tables.Models.Base
     public void GetTableDataForData<TModel>( WebViewPage<TModel> Page )
     {
       Table Output = new( DataItems.Count, Columns.Count ) { NoSortColumns = NoSortColumns };
-      Output.HeaderCells.AddRange( Columns.Select<ITableColumn<T>, string>( C =>
+      Output.HeaderCells.AddRange( Columns.Select( C =>
       {
         string Title = C.ColumnHeading;
         if( C.GetColumnTitle != null )
           Title = C.GetColumnTitle( DataItems );
         return Title;
       } ) );
-      foreach( T Item in ( IEnumerable<T> ) DataItems )
+      foreach( T Item in DataItems )
       {
         TableRow Row = Output.AddRow();
         Row.ItemId = Item.Id;
@@ -168,12 +168,12 @@ namespace ApplicationCatalogue.UI.Tables.Models.Base
       StringBuilder Output = new();
       if( DoNotAutomaticallyInitialiseDatatable && AdditionalStyles.IndexOf( "no-datatable" ) == -1 )
         AdditionalStyles.Add( "no-datatable" );
-      string AdditionalStyle = string.Join( " ", ( IEnumerable<string> ) AdditionalStyles );
-      string NoSortColumn = string.Join( ",", NoSortColumns.Select<int, string>( C => C.ToString() ) );
+      string AdditionalStyle = string.Join( " ", AdditionalStyles );
+      string NoSortColumn = string.Join( ",", NoSortColumns.Select( C => C.ToString() ) );
       Output.AppendLine( "<table " + ( string.IsNullOrWhiteSpace( TableId ) ? "" : "id=\"" + TableId + "\"" ) + " class=\"table table-stripped table-hover full-width " + AdditionalStyle + "\" data-no-sort-columns=\"" + NoSortColumn + "\">" );
       Output.AppendLine( "<thead>" );
       Output.AppendLine( "<tr>" );
-      Output.AppendLine( string.Join( "", Columns.Select<ITableColumn<T>, string>( C => "<th>" + GetTitle( C ) + "</th>" ) ) );
+      Output.AppendLine( string.Join( "", Columns.Select( C => "<th>" + GetTitle( C ) + "</th>" ) ) );
       Output.AppendLine( "</tr>" );
       Output.AppendLine( "</thead>" );
       Output.AppendLine( "<tbody>" );
@@ -181,7 +181,7 @@ namespace ApplicationCatalogue.UI.Tables.Models.Base
         foreach( T Item in DataItems )
         {
           Output.AppendLine( "<tr>" );
-          Output.AppendLine( string.Join( "", Columns.Select<ITableColumn<T>, string>( C => "<td" + CentreAlign( C, Item ) + ">" + C.GetColumnValue( Item ) + "</td>" ) ) );
+          Output.AppendLine( string.Join( "", Columns.Select( C => "<td" + CentreAlign( C, Item ) + ">" + C.GetColumnValue( Item ) + "</td>" ) ) );
           Output.AppendLine( "</tr>" );
         }
       Output.AppendLine( "</tbody>" );

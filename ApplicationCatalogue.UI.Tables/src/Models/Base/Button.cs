@@ -89,7 +89,7 @@ namespace ApplicationCatalogue.UI.Tables.Models.Base
 
     private string BuildParameters()
     {
-      string Params = string.Join<object>( "/", RouteParameters );
+      string Params = string.Join( "/", RouteParameters );
       if( !string.IsNullOrWhiteSpace( Params ) && ( !AddRouteParametersAfterVerb || ItemId > 0 ) )
         Params += "/";
       return Params;

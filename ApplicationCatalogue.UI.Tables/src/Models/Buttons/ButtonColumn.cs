@@ -37,7 +37,7 @@ namespace ApplicationCatalogue.UI.Tables.Models.Buttons
         {
             this._ignoreUsageCount = IgnoreUsageCount;
             this.ColumnHeading = "&nbsp;";
-            this.GetColumnValue = new Func<T, string>(this.InternalGetValue);
+            this.GetColumnValue = this.InternalGetValue;
             this.ActivateButton = new ActivateButton() { Visible = false };
             this.DeactivateButton = new DeactivateButton() { Visible = false };
             this.HideCaption = true;

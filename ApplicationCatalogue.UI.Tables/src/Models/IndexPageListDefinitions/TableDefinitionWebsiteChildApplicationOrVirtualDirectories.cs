@@ -33,8 +33,7 @@ public class TableDefinitionWebsiteChildApplicationOrVirtualDirectories : BaseTa
         base.InternalPreRenderData();
         foreach (var Item in DataItems)
         {
-            var RealItem = (IChildVirtualDirectoryOrApplication)Item.Clone();
-            _flattenedTree.Add((ChildVirtualDirectoryOrApplication)RealItem);
+            _flattenedTree.Add((IChildVirtualDirectoryOrApplication)Item.Clone());
             if ((Item.ChildNodes?.Count ?? 0) == 0)
                 continue;
 
