@@ -41,8 +41,6 @@ namespace Encryption
             var Key = Aes.Key;
             var IV = Aes.IV;
 
-            byte[] Encrypted;
-
             var Encryptor = Aes.CreateEncryptor(Key, IV);
             using MemoryStream MemoryStream = new();
             using (var cs = new CryptoStream(MemoryStream, Encryptor, CryptoStreamMode.Write))
@@ -51,9 +49,7 @@ namespace Encryption
                 sw.Write(DecryptedString);
             }
 
-            Encrypted = MemoryStream.ToArray();
-
-            return new EncryptedBuffer(IV, Key, Encrypted);
+            return new EncryptedBuffer(IV, Key, MemoryStream.ToArray());
         }
 
         public static EncryptedBuffer EncryptString(byte[]? Key, byte[]? InitialisationVector, string DecryptedString)
@@ -85,11 +81,11 @@ namespace Encryption
         {
             EncryptedBuffer EncryptedBuffer = EncryptString(DecryptedString);
 
-            using StringWriter TheWriter = new();
+            using StringWriter Writer = new();
             JsonSerializer Serializer = new();
-            Serializer.Serialize(new JsonTextWriter(TheWriter), EncryptedBuffer);
+            Serializer.Serialize(new JsonTextWriter(Writer), EncryptedBuffer);
 
-            return TheWriter.ToString();
+            return Writer.ToString();
         }
         #endregion
 
